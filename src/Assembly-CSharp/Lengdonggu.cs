@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class Lengdonggu : AllPlants
+{
+	public Transform firepoint;
+
+	public Transform checkpoint;
+
+	public Transform imagepoint;
+
+	public LayerMask zombies;
+
+	public GameObject commonbullet;
+
+	public GameObject onebullet;
+
+	public GameObject twobullet;
+
+	public GameObject imagebullet;
+
+	protected override void Start()
+	{
+		base.Start();
+		halfsize = new Vector2(length, wide);
+	}
+
+	protected override void Update()
+	{
+		base.Update();
+	}
+
+	public void Shoottrybullet()
+	{
+		if (Physics2D.OverlapBox(checkpoint.position, halfsize, 0f, zombies))
+		{
+			thereisazombie = true;
+			anim.SetBool("attack", true);
+		}
+		else
+		{
+			thereisazombie = false;
+			anim.SetBool("attack", false);
+		}
+	}
+
+	public void Shootspecialbullet()
+	{
+		Object.Instantiate(imagebullet, imagepoint.position, Quaternion.identity);
+		Object.Instantiate(commonbullet, transform.position, Quaternion.identity);
+		if (isone)
+		{
+			Object.Instantiate(onebullet, transform.position, Quaternion.identity);
+		}
+		else
+		{
+			Object.Instantiate(twobullet, transform.position, Quaternion.identity);
+		}
+		SoundYinxiao.InstanceYinxiao.DapenguAudio();
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class EmptyZombie : AllZombies//僵尸脚本
+{
+}

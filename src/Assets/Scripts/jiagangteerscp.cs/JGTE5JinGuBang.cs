@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class JGTE5JinGuBang : AllJiagangteer
+{
+    protected override void Start()
+    {
+        base.Start();
+    }
+
+    // Update is called once per frame
+    protected override void Update()
+    {
+        base.Update();
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ShandianlanmeiDashandian : trueBullet
+{
+    // Start is called before the first frame update
+    protected override void Start()
+    {
+        base.Start();
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    
+   
+}
