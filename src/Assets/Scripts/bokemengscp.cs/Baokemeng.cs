@@ -27,11 +27,11 @@ public class Baokemeng:AllZombies
         headspr = head.GetComponent<SpriteRenderer>();
         mouthspr=mouth.GetComponent<SpriteRenderer>();
         baokemengspr = baokemeng.GetComponent<SpriteRenderer>();
-        armspr.sortingOrder = -orderinlayer + 5;
-        handspr.sortingOrder = -orderinlayer + 6;
-        headspr.sortingOrder = -orderinlayer + 2;
-        mouthspr.sortingOrder = -orderinlayer + 3;
-        baokemengspr.sortingOrder = -orderinlayer + 4;
+        armspr.sortingOrder = -(int)orderinlayer + 5;
+        handspr.sortingOrder = -(int)orderinlayer + 6;
+        headspr.sortingOrder = -(int)orderinlayer + 2;
+        mouthspr.sortingOrder = -(int)orderinlayer + 3;
+        baokemengspr.sortingOrder = -(int)orderinlayer + 4;
         HPzom = maxHP;
         baokemengrandontime = Random.Range(baokemengmintime,baokemengmaxtime);
         baokemengnexttime = Time.time + baokemengrandontime;

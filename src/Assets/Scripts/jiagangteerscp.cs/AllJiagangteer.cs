@@ -52,14 +52,14 @@ public class AllJiagangteer:AllZombies
         bond2spr = bengdai2.GetComponent<SpriteRenderer>();
         xiaoguitouspr = xiaoguitou.GetComponent<SpriteRenderer>();
         diaoluowuqispr = diaoluowuqi.GetComponent<SpriteRenderer>();
-        neishouspr.sortingOrder = -orderinlayer - 1;
-        waishouspr.sortingOrder = -orderinlayer + 3;
-        hongyanjingspr.sortingOrder = -orderinlayer + 1;
-        wuqispr.sortingOrder = -orderinlayer + 2;
-        bond1spr.sortingOrder = -orderinlayer + 1;
-        bond2spr.sortingOrder = -orderinlayer + 1;
-        xiaoguitouspr.sortingOrder = -orderinlayer + 1;
-        diaoluowuqispr.sortingOrder = -orderinlayer + 1;
+        neishouspr.sortingOrder = -(int)orderinlayer - 1;
+        waishouspr.sortingOrder = -(int)orderinlayer + 3;
+        hongyanjingspr.sortingOrder = -(int)orderinlayer + 1;
+        wuqispr.sortingOrder = -(int)orderinlayer + 2;
+        bond1spr.sortingOrder = -(int)orderinlayer + 1;
+        bond2spr.sortingOrder = -(int)orderinlayer + 1;
+        xiaoguitouspr.sortingOrder = -(int)orderinlayer + 1;
+        diaoluowuqispr.sortingOrder = -(int)orderinlayer + 1;
     }
 
     // Update is called once per frame

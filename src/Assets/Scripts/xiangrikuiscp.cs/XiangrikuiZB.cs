@@ -19,21 +19,21 @@ public class XiangrikuiZB:AllZombies
         if (arm != null)
         {
             armspr = arm.GetComponent<SpriteRenderer>();
-            armspr.sortingOrder = -orderinlayer + 4;
+            armspr.sortingOrder = -(int)orderinlayer + 4;
         }
         if (hand != null)
         {
             handspr = hand.GetComponent<SpriteRenderer>();
-            handspr.sortingOrder = -orderinlayer + 5;
+            handspr.sortingOrder = -(int)orderinlayer + 5;
         }
         if (head != null)
         {
             headspr = head.GetComponent<SpriteRenderer>();
-            headspr.sortingOrder = -orderinlayer + 2;
+            headspr.sortingOrder = -(int)orderinlayer + 2;
         }
         xiangrikuiheadspr = xiangrikuihead.GetComponent<SpriteRenderer>();
         xiangrikuiheadanim = xiangrikuihead.GetComponent<Animator>();
-        xiangrikuiheadspr.sortingOrder = -orderinlayer + 3;
+        xiangrikuiheadspr.sortingOrder = -(int)orderinlayer + 3;
         HPzom = maxHP;
         if(!anim.GetBool("idle"))
         {
