@@ -62,6 +62,7 @@ namespace UnityEngine
 
         public static void Step()
         {
+            DestroyPending(); // 主机在两帧之间 Destroy 的, 算在上一帧末
             FrameCount++;
             float dt = 0.02f * Time.timeScale;
             Time.deltaTime = dt;
