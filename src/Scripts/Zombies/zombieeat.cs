@@ -33,6 +33,7 @@ public class zombieeat : MonoBehaviour
         Rb.velocity=new Vector2(Speed,0);
         if(!canlastlong)
         {
+            CancelInvoke("ReturnPool");//OnEnable 已经排过一次
             Invoke("ReturnPool",disappeartime);
         }
     }
