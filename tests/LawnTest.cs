@@ -19,6 +19,40 @@ public abstract class LawnTest : IDisposable
     protected static T Put<T>(GameObject prefab, int row, float x) where T : Component =>
         UnityEngine.Object.Instantiate(prefab, new Vector3(x, Level.Rows[row], 0), Quaternion.identity).GetComponent<T>();
 
+    /// <summary>一个射手: 发射点, 检测点（检测框 length × wide 的中心）, 僵尸层</summary>
+    protected static T Shooter<T>(string name, float length = 12, float wide = 0.5f) where T : AllPlants
+    {
+        T p = Level.Plant<T>(name, 100, 300, 7.5f);
+        p.length = length; p.wide = wide;
+        foreach (string point in new[] { "firepoint", "checkpoint" })
+            if (typeof(T).GetField(point) != null)
+                Level.Set(p, point, Level.Child(p.gameObject, point, point == "firepoint" ? 0.4f : length / 2, 0).transform);
+        if (typeof(T).GetField("zombies") != null) Level.Set(p, "zombies", Level.Mask("zombies"));
+        return p;
+    }
+
+    /// <summary>一颗植物子弹的预制体（PlantBullet 层, 触发器, 刚体, 动画）</summary>
+    protected static GameObject Shot<T>(string name, float damage = 20, float speed = 8, Action<T> wire = null) where T : trueBullet
+    {
+        GameObject go = EngineLoop.Prefab(name);
+        Level.Art(go, name);
+        Level.Body<CircleCollider2D>(go, "PlantBullet", 0.3f, 0.3f, true);
+        Level.Rigid(go);
+        go.AddComponent<Animator>();
+        T b = go.AddComponent<T>();
+        b.damage = damage; b.truebulletspeed = speed;
+        wire?.Invoke(b);
+        return go;
+    }
+
+    /// <summary>站着不动的靶子僵尸</summary>
+    protected static EmptyZombie Target(int row, float x, float hp = 1000)
+    {
+        EmptyZombie z = Put<EmptyZombie>(Level.Walker<EmptyZombie>("EmptyZombie").gameObject, row, x);
+        z.maxHP = z.HPzom = hp;
+        return z;
+    }
+
     protected static T[] All<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
 
     /// <summary>某个音效源正放着名叫 clip 的声音</summary>
