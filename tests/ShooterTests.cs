@@ -187,7 +187,7 @@ public class ShooterTests : LawnTest
         radish.fashedaodan = Level.Child(radish.gameObject, "fashe");
         var r = Put<Daodanluobo>(radish.gameObject, 1, -3);
         EngineLoop.Step();
-        Assert.Equal(-6f, r.firepoint.position.x); // 从最左边发射
+        Assert.Equal(GameObject.Find("leftmax").transform.position.x, r.firepoint.position.x); // 从最左边发射
         r.shoottrybullet();
         Assert.True(r.thereisazombie);
         r.Shoottruebullet();
