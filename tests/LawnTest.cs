@@ -40,7 +40,7 @@ public abstract class LawnTest : IDisposable
         Level.Rigid(go);
         go.AddComponent<Animator>();
         T b = go.AddComponent<T>();
-        b.damage = damage; b.truebulletspeed = speed;
+        b.damage = damage; b.truebulletspeed = speed; b.anim = go.GetComponent<Animator>();
         wire?.Invoke(b);
         return go;
     }

@@ -174,6 +174,18 @@ public class ShooterTests : LawnTest
         EngineLoop.Run(1);
         Assert.Contains(All<Chongnengyouzibullet>(), b => !b.issuper && b.GetComponent<Rigidbody2D>().velocity.x == 0.8f);
         Assert.True(zombie.isbeingintheair); // 超级子弹把僵尸顶飞
+
+        var sprout = Shooter<Douya>("Douya", 2);
+        sprout.onebullet = Shot<trueBullet>("douyaci", 30, 0);
+        var d = Put<Douya>(sprout.gameObject, 0, -1);
+        var near = Target(0, -0.4f);
+        EngineLoop.Step();
+        d.shoottrybullet();
+        EngineLoop.Step();
+        Assert.True(d.GetComponent<Animator>().GetBool("haszom"));
+        d.Createdamage();
+        EngineLoop.Step();
+        Assert.Equal(970f, near.HPzom);
     }
 
     [Fact]

@@ -220,11 +220,11 @@ namespace UnityEngine
             return list;
         }
 
-        static bool HasBody(GameObject go)
+        static Rigidbody2D Body(GameObject go)
         {
             for (Transform t = go.transform; t != null; t = t.parentField)
-                if (t.gameObject.GetComponent<Rigidbody2D>() != null) return true;
-            return false;
+                if (t.gameObject.GetComponent<Rigidbody2D>() is Rigidbody2D rb) return rb;
+            return null;
         }
 
         static void Triggers()
@@ -233,13 +233,15 @@ namespace UnityEngine
             var live = new HashSet<Collider2D>(all);
             touching.RemoveWhere(p => !live.Contains(p.Item1) || !live.Contains(p.Item2));
             var enter = new List<(Collider2D, Collider2D)>();
+            Rigidbody2D[] bodies = all.Select(c => Body(c.gameObject)).ToArray();
+            Box[] boxes = all.Select((c, i) => bodies[i] == null ? c.Box() : c.Box().Swept(bodies[i].velocity * -Time.deltaTime)).ToArray();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider2D a = all[i], b = all[j];
                     if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger)) continue;
-                    if (!HasBody(a.gameObject) && !HasBody(b.gameObject)) continue;
-                    if (!a.Box().Overlaps(b.Box())) { touching.Remove((a, b)); continue; }
+                    if (bodies[i] == null && bodies[j] == null) continue;
+                    if (!boxes[i].Overlaps(boxes[j])) { touching.Remove((a, b)); continue; }
                     if (touching.Add((a, b))) enter.Add((a, b));
                 }
             foreach (var (a, b) in enter)

@@ -14,6 +14,12 @@ namespace UnityEngine
             float hx = Math.Abs(size.x) / 2, hy = Math.Abs(size.y) / 2;
             minX = center.x - hx; maxX = center.x + hx; minY = center.y - hy; maxY = center.y + hy;
         }
+        /// <summary>连同这一帧刚体走过的路（快的子弹不会穿过去）</summary>
+        public Box Swept(Vector2 back) => new Box
+        {
+            minX = Math.Min(minX, minX + back.x), maxX = Math.Max(maxX, maxX + back.x),
+            minY = Math.Min(minY, minY + back.y), maxY = Math.Max(maxY, maxY + back.y)
+        };
         public bool Overlaps(Box o) => minX < o.maxX && o.minX < maxX && minY < o.maxY && o.minY < maxY;
         public bool Contains(Vector2 p) => p.x >= minX && p.x <= maxX && p.y >= minY && p.y <= maxY;
         public bool TouchesCircle(Vector2 c, float r)
