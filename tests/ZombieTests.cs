@@ -17,9 +17,9 @@ public class ZombieTests : LawnTest
     {
         T z = Level.Walker<T>(typeof(T).Name);
         foreach (string part in new[] { "arm", "hand", "head", "mouth", armour })
-            if (part != null) Level.Set(z, part, Level.Art(Level.Child(z.gameObject, part), part).gameObject);
+            if (part != null && typeof(T).GetField(part) != null) Level.Set(z, part, Level.Art(Level.Child(z.gameObject, part), part).gameObject);
         foreach (string pos in new[] { "headpos", "handpos", armour + "pos" })
-            Level.Set(z, pos, Level.Child(z.gameObject, pos).transform);
+            if (typeof(T).GetField(pos) != null) Level.Set(z, pos, Level.Child(z.gameObject, pos).transform);
         foreach (string sprite in new[] { "broke1", "broke2", "redeyes" })
             if (typeof(T).GetField(sprite) != null) Level.Set(z, sprite, new Sprite(sprite));
         return z;
