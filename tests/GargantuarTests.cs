@@ -5,11 +5,7 @@ using Xunit;
 // 巨人僵尸一家和它们的武器（issue 8）
 public class GargantuarTests : LawnTest
 {
-    public GargantuarTests()
-    {
-        level.wholescp.gamestart = true;
-        EngineLoop.Step();
-    }
+    public GargantuarTests() : base(started: true) { }
 
     /// <summary>一个巨人: 身体, 延伸碰撞体, 前方检测点, 压扁区域, 各个部件, 两个音源</summary>
     public static T Giant<T>(GameObject imp = null) where T : AllJiagangteer
@@ -177,10 +173,7 @@ public class GargantuarTests : LawnTest
         Assert.False(a.isintheairgoon);
         Assert.True(a.GetComponent<Animator>().GetBool("landed"));
 
-        var wind = new GameObject("wind") { tag = "Wind" };
-        wind.transform.position = b.transform.position;
-        Level.Body<BoxCollider2D>(wind, "Default", 3, 3, true);
-        Level.Rigid(wind);
+        Wind(b.transform.position, 3, 3);
         EngineLoop.Run(0.1f);
         Assert.True(b.isbeingintheair);
         EngineLoop.Run(5);

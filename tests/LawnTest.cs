@@ -9,11 +9,26 @@ public abstract class LawnTest : IDisposable
 {
     protected readonly Level level;
 
-    protected LawnTest(bool full = false)
+    protected LawnTest(bool full = false, bool started = false)
     {
         EngineLoop.Reset(3);
         level = full ? Level.Full() : Level.Lawn();
         EngineLoop.Step();
+        if (started)
+        {
+            level.wholescp.gamestart = true; // 僵尸一出来就走
+            EngineLoop.Step();
+        }
+    }
+
+    /// <summary>一阵风（标签 Wind 的触发器）</summary>
+    protected static GameObject Wind(Vector3 position, float w, float h)
+    {
+        var wind = new GameObject("wind") { tag = "Wind" };
+        wind.transform.position = position;
+        Level.Body<BoxCollider2D>(wind, "Default", w, h, true);
+        Level.Rigid(wind);
+        return wind;
     }
 
     protected static T Put<T>(GameObject prefab, int row, float x) where T : Component =>

@@ -5,11 +5,7 @@ using Xunit;
 // 特殊僵尸（issue 7）
 public class SpecialZombieTests : LawnTest
 {
-    public SpecialZombieTests()
-    {
-        level.wholescp.gamestart = true;
-        EngineLoop.Step();
-    }
+    public SpecialZombieTests() : base(started: true) { }
 
     static GameObject Prefab(string name) => EngineLoop.Prefab(name);
     static GameObject Named(string name) => UnityEngine.Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name);
@@ -132,10 +128,7 @@ public class SpecialZombieTests : LawnTest
         a.Landed(); a.Endgoing();
         EngineLoop.Step();
         Assert.Equal(-a.origionspeed, a.rb.velocity.x, 3);
-        var wind = new GameObject("wind") { tag = "Wind" };
-        wind.transform.position = b.transform.position;
-        Level.Body<BoxCollider2D>(wind, "Default", 2, 2, true);
-        Level.Rigid(wind);
+        var wind = Wind(b.transform.position, 2, 2);
         EngineLoop.Run(0.1f);
         Assert.True(b.isbeingintheair);
         UnityEngine.Object.Destroy(wind);
@@ -310,9 +303,7 @@ public class SpecialZombieTests : LawnTest
         Assert.True(w.hithigh);
         Assert.True(w.transform.position.x > high.transform.position.x); // 撞在高坚果上, 跳不过去
 
-        var gust = new GameObject("wind") { tag = "Wind" };
-        gust.transform.position = new Vector3(4 - 0.8f, Level.Rows[0], 0); // 吹到撑杆上
-        Level.Body<BoxCollider2D>(gust, "Default", 0.2f, 1, true);
+        Wind(new Vector3(4 - 0.8f, Level.Rows[0], 0), 0.2f, 1); // 吹到撑杆上
         var blown = Put<ChengGanTiao>(Vaulter().gameObject, 0, 4);
         EngineLoop.Run(0.1f);
         Assert.True(blown.isbeingintheair);

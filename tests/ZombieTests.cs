@@ -6,11 +6,7 @@ using Xunit;
 // 僵尸: 走, 啃, 死; 状态; 掉落部件; 有护甲的僵尸（issue 6）
 public class ZombieTests : LawnTest
 {
-    public ZombieTests()
-    {
-        level.wholescp.gamestart = true;
-        EngineLoop.Step();
-    }
+    public ZombieTests() : base(started: true) { }
 
     /// <summary>有手, 头, 护甲等部件的僵尸（按字段名挂上部件）</summary>
     public static T Armoured<T>(string armour = null) where T : AllZombies

@@ -11,7 +11,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName);
-        public void CancelInvoke() => EngineLoop.invokes.RemoveAll(i => i.target == this);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -20,7 +19,6 @@ namespace UnityEngine
             EngineLoop.Advance(co);
             return co;
         }
-        public void StopAllCoroutines() => EngineLoop.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public sealed class Coroutine
@@ -48,7 +46,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogException(Exception e)
         {

@@ -114,8 +114,6 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public bool CompareTag(string t) => tag == t;
-
         public static GameObject Find(string name)
         {
             foreach (GameObject go in EngineLoop.SceneObjects()) if (go.activeInHierarchy && go.name == name) return go;
@@ -172,7 +170,6 @@ namespace UnityEngine
         public Transform parent { get => parentField; set => SetParent(value); }
         public Transform root => parentField == null ? this : parentField.root;
         public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {

@@ -92,8 +92,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics2D
@@ -126,7 +124,7 @@ namespace UnityEngine
                 Box b = c.Box();
                 float t0 = 0, t1 = distance;
                 if (!Slab(origin.x, d.x, b.minX, b.maxX, ref t0, ref t1) || !Slab(origin.y, d.y, b.minY, b.maxY, ref t0, ref t1)) continue;
-                if (t0 < bestT) { bestT = t0; best = new RaycastHit2D { collider = c, point = origin + d * t0, distance = t0 }; }
+                if (t0 < bestT) { bestT = t0; best = new RaycastHit2D { collider = c }; }
             }
             return best;
         }
