@@ -39,6 +39,7 @@ public static class Program
 
         int wave = 0;
         var seen = new HashSet<AllZombies>();
+        var hit = new HashSet<AllZombies>();
         bool won = Level.Until(() =>
         {
             if (level.waves.presentWave != wave)
@@ -47,7 +48,10 @@ public static class Program
                 Say($"第 {wave} 波来了 (共 {level.waves.maxWave} 波), 场上僵尸 {UnityEngine.Object.FindObjectsOfType<Putong>().Length}");
             }
             foreach (Putong z in UnityEngine.Object.FindObjectsOfType<Putong>())
+            {
+                if (z.HPzom < z.maxHP && hit.Add(z)) Say($"豌豆打中僵尸: HP {z.maxHP} -> {z.HPzom}");
                 if (z.HPzom <= 0 && seen.Add(z)) Say($"僵尸在 x = {z.transform.position.x:F2} 被豌豆打倒 (HP {z.HPzom})");
+            }
             return level.waves.Win.activeSelf;
         }, 200);
         Say(won ? $"胜利! 进度条走到 {level.waves.NewProgressobj.GetComponent<NewProcess>().progress:F2}" : "没有赢");
