@@ -181,4 +181,46 @@ public class LevelTests : LawnTest
         Assert.True(coin.becolledted);
         Assert.True(Playing("Collectcoin"));
     }
+
+    [Fact]
+    public void SunPlantsDropSunOnlyOnceTheGameHasStarted()
+    {
+        var flower = Put<SunFlower>(level.sunflower, 2, level.cells[2, 0].transform.position.x);
+        var shroom = Level.Plant<Yangguanggu>("Yangguanggu", 25, 300, 7.5f);
+        shroom.sunprefab = level.sunprefab; shroom.growuptime = 1; shroom.isone = true; shroom.mintime = 30; shroom.maxtime = 30;
+        shroom.yangguanggu = shroom.GetComponent<SpriteRenderer>();
+        shroom.smallcoll = shroom.GetComponent<BoxCollider2D>();
+        shroom.bigcoll = shroom.gameObject.AddComponent<BoxCollider2D>(); shroom.bigcoll.enabled = false;
+        var s = Put<Yangguanggu>(shroom.gameObject, 1, level.cells[1, 0].transform.position.x);
+        EngineLoop.Step();
+        for (int i = 0; i < 12; i++) { flower.randocreatsun(); s.randocreatsun(); }
+        Assert.False(flower.GetComponent<Animator>().GetBool("create")); // 还没开始: 不掉阳光
+        EngineLoop.Run(1);
+        Assert.True(s.bigcoll.enabled && !s.smallcoll.enabled); // 阳光菇长大
+        Assert.Equal(26f, s.mintime);
+
+        level.Intro();
+        for (int i = 0; i < 40; i++) { flower.randocreatsun(); s.randocreatsun(); }
+        Assert.True(flower.GetComponent<Animator>().GetBool("create"));
+        Assert.True(s.GetComponent<Animator>().GetBool("create"));
+        s.CreateSunshine();
+        flower.stopcreate();
+        Assert.Equal(0, flower.i);
+
+        var bud = Level.Plant<Yangguangbeilei>("Yangguangbeilei", 125, 300, 7.5f);
+        bud.Sun = level.sunprefab; bud.yangguangbeileisunnumbers = 3; bud.sunpertime = 0.5f;
+        bud.sunpoint = Level.Child(bud.gameObject, "sunpoint", 0, 0.3f).transform;
+        var b = Put<Yangguangbeilei>(bud.gameObject, 3, level.cells[3, 0].transform.position.x);
+        var trying = new GameObject("sunflowertry").AddComponent<sunflowertry>();
+        trying.sunprefab = level.sunprefab; trying.thissunflower = b.transform;
+        EngineLoop.Step();
+        int before = All<Yangguang>().Length;
+        b.StartCreate();
+        EngineLoop.Run(0.6f);
+        Assert.Equal(before + 2, All<Yangguang>().Length); // 一颗接一颗
+        EngineLoop.Run(0.5f);
+        Assert.Equal(before + 3, All<Yangguang>().Length);
+        trying.SendMessage("CreateSunshine");
+        Assert.Equal(before + 4, All<Yangguang>().Length);
+    }
 }

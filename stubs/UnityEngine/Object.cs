@@ -114,6 +114,13 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
+        /// <summary>按名字调用这个对象上各个脚本的方法（主机用它调用动画事件）</summary>
+        public void SendMessage(string methodName)
+        {
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour mb && !mb.destroyed) EngineLoop.Send(mb, methodName);
+        }
+
         public static GameObject Find(string name)
         {
             foreach (GameObject go in EngineLoop.SceneObjects()) if (go.activeInHierarchy && go.name == name) return go;
@@ -142,6 +149,7 @@ namespace UnityEngine
         public override string name { get => gameObjectField?.name; set => gameObjectField.name = value; }
         public T GetComponent<T>() where T : class => gameObjectField.GetComponent<T>();
         public bool CompareTag(string t) => gameObjectField.tag == t;
+        public void SendMessage(string methodName) => gameObjectField.SendMessage(methodName);
     }
 
     public class Behaviour : Component
