@@ -106,7 +106,15 @@ public class LobberTests : LawnTest
         c.CreateBoomcoll();
         EngineLoop.Step();
         Assert.Equal((200f, 2000f), (near.HPzom, far.HPzom));
-        Assert.True(Playing("CherryBoomClip") || level.yinxiao.AudioSource.Any(s => s.clip?.name == "CherryBoomClip"));
+        Assert.Contains(level.yinxiao.AudioSource, s => s.clip?.name == "CherryBoomClip");
+        GameObject small = Area<CherrySmallBoom>("cherrysmall", 0, 0.2f, 0.2f, b => { b.speed = 1; b.smallboom = EngineLoop.Prefab("smallboom"); });
+        var split = Put<CherryBoomBullet>(Area<CherryBoomBullet>("cherryboom1", 0, 0.1f, 0.1f, b => { b.isone = true; b.fenlie1 = b.fenlie2 = small; }), 4, 4);
+        EngineLoop.Step();
+        split.Different(); // 一阶樱桃分裂成两颗小樱桃
+        Assert.Equal(2, All<CherrySmallBoom>().Length);
+        EngineLoop.Run(0.6f);
+        Assert.Empty(All<CherrySmallBoom>());
+        Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GameObject>().Count(g => g.name == "smallboom(Clone)"));
 
         var doom = Level.Plant<Huimiegu>("Huimiegu", 125, 300, 50);
         doom.isone = true;
@@ -213,6 +221,32 @@ public class LobberTests : LawnTest
         p.Enbaleboom();
         EngineLoop.Step();
         Assert.Equal(200f, early.HPzom);
+
+        var old = Level.Plant<tudoudilei>("tudoudilei", 25, 300, 30);
+        old.readytime = 1;
+        old.bigshade = Level.Child(old.gameObject, "bigshade"); old.smallshad = Level.Child(old.gameObject, "smallshade");
+        old.bigcoll = old.GetComponent<BoxCollider2D>();
+        old.smallcoll = old.gameObject.AddComponent<BoxCollider2D>();
+        old.boom = Area<trueBullet>("oldboom", 1800, 1.3f, 1.3f); old.smallboom = EngineLoop.Prefab("smallboom");
+        var t = Put<tudoudilei>(old.gameObject, 3, 3);
+        EngineLoop.Run(1.1f);
+        Assert.True(t.GetComponent<Animator>().GetBool("isready"));
+        t.Isout();
+        var stepper = Target(3, 3.2f, 2000);
+        EngineLoop.Run(0.1f);
+        Assert.True(t.GetComponent<Animator>().GetBool("readytoboom"));
+        t.Enbaleboom();
+        EngineLoop.Step();
+        Assert.Equal(200f, stepper.HPzom);
+        GameObject probe = Probe<Tudoutry>("tudoutry");
+        Put<SunFlower>(Level.Sunflower(Level.Sun()), 1, -2);
+        var inside = Put<Tudoutry>(probe, 1, -2);
+        var outside = Put<Tudoutry>(probe, 0, 7);
+        EngineLoop.Step();
+        Assert.True(inside.hitplants); // 探到植物
+        Assert.True(outside == null); // 草地外: 直接消失
+        EngineLoop.Run(0.2f);
+        Assert.True(inside == null);
 
         var chomper = Level.Plant<BigMouthFlower>("BigMouthFlower", 150, 300, 30);
         chomper.attackrange = chomper.gameObject.AddComponent<BoxCollider2D>();

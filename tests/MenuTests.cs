@@ -190,6 +190,7 @@ public class MenuTests : LawnTest
         var jb = mode.AddComponent<Jianbukecui>();
         jb.blocks = level.wholescp.blocks.Select(b => b.GetComponent<Blocks>()).ToArray();
         jb.Startgamebutton = Make("Startgamebutton", false);
+        jb.Startgamebutton.AddComponent<Jianbukecuibutton>();
         jb.zombiecome = Make("zombiecome");
         mode.SetActive(true);
         EngineLoop.Run(0.1f);

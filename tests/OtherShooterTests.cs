@@ -99,6 +99,13 @@ public class OtherShooterTests : LawnTest
         Assert.True(left.HPzom <= 880f);
         Assert.True(left.isslowed);
         Assert.NotNull(UnityEngine.Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == "aoepiece(Clone)"));
+        GameObject attach = EngineLoop.Prefab("aoeattach");
+        var at = attach.AddComponent<MaoweicaoAoeAttach>();
+        at.Aoes = new[] { EngineLoop.Prefab("attachpiece") }; at.aoepoints = new[] { attach.transform }; at.aoeaudio = new AudioClip("boom", 1);
+        var att = Put<MaoweicaoAoeAttach>(attach.AddComponent<AudioSource>().gameObject, 0, 0);
+        EngineLoop.Step();
+        Assert.True(att.GetComponent<AudioSource>().isPlaying); // 黏着的爆炸: 生成并出声
+        Assert.NotNull(UnityEngine.Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == "attachpiece(Clone)"));
     }
 
     [Fact]
@@ -195,7 +202,8 @@ public class OtherShooterTests : LawnTest
         var s = Level.Plant<Shandianlanmei>("Shandianlanmei", 175, 300, 7.5f);
         s.Firepoint = Level.Child(s.gameObject, "firepoint", 0, 1).transform;
         GameObject spark = EngineLoop.Prefab("lightning");
-        s.Shandian = Shot<Shandianlanmeibullet>("shandian", 0, 10, b => { b.Lightning = spark; b.biglightning = spark; });
+        GameObject big = Shot<ShandianlanmeiDashandian>("dashandian", 500, 0, d => d.lastingtime = 0.5f);
+        s.Shandian = Shot<Shandianlanmeibullet>("shandian", 0, 10, b => { b.Lightning = spark; b.biglightning = big; });
         var berry = Put<Shandianlanmei>(s.gameObject, 2, -4);
         EngineLoop.Step();
         berry.Gototrueattack();
@@ -215,6 +223,12 @@ public class OtherShooterTests : LawnTest
         EngineLoop.Run(3.5f);
         Assert.True(target.HPzom < 500 - 200); // 二阶: 打了不止一下
         Assert.Equal(2, target.diekind);
+        if (bolt != null) bolt.CreateBigLightning();
+        else UnityEngine.Object.Instantiate(big);
+        EngineLoop.Step();
+        Assert.Single(All<ShandianlanmeiDashandian>());
+        EngineLoop.Run(0.6f);
+        Assert.Empty(All<ShandianlanmeiDashandian>()); // 大闪电一会儿就消失
     }
 
     [Fact]

@@ -283,6 +283,16 @@ public class ShooterTests : LawnTest
         f.shoottruebullet();
         EngineLoop.Run(0.1f);
         Assert.Equal((980f, 980f, 1000f), (z1.HPzom, z2.HPzom, z3.HPzom));
+        GameObject stand = EngineLoop.Prefab("dapengutishen");
+        var ts = stand.AddComponent<dapengutishen>();
+        ts.push = Shot<PushBullet>("dapengupush", 0, 5, pb => pb.canjitui = true);
+        ts.pushpoint = stand.transform;
+        var d2 = Put<dapengutishen>(stand, 3, -3);
+        d2.CreatePush();
+        d2.disappear();
+        EngineLoop.Step();
+        Assert.True(d2 == null);
+        Assert.Single(All<PushBullet>()); // 替身放出推动子弹
     }
 
     [Fact]

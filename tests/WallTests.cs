@@ -95,7 +95,7 @@ public class WallTests : LawnTest
     {
         var s = Shooter<T>(typeof(T).Name, 1, 0.5f);
         Level.Set(s, "firpoint", s.GetType().GetField("firepoint") == null ? Level.Child(s.gameObject, "firpoint").transform : null);
-        Level.Set(s, "Cipre", Thing("ci"));
+        Level.Set(s, "Cipre", Level.Plant<Ci>("ci", 0, 300, 0).gameObject);
         Level.Set(s, "poolprefab", pool);
         return s;
     }
@@ -128,6 +128,12 @@ public class WallTests : LawnTest
         EngineLoop.Step();
         Assert.Equal(10000f, car.HPzom); // 车被扎爆
         Assert.Equal(1, dici.dicitimes);
+        dici.dicitimes = 0; // 用完了: 留下一根刺, 自己消失
+        EngineLoop.Step();
+        Assert.Single(All<Ci>());
+        EngineLoop.Run(0.2f);
+        Assert.True(dici == null);
+        Assert.Empty(All<Ci>());
 
         GameObject gpool = Thing("Gangdicipool");
         var gp = gpool.AddComponent<GangdiciPool>();

@@ -202,12 +202,28 @@ public class ZombieTests : LawnTest
         Assert.Contains(All<ThrowThings>(), t => t.GetComponent<SpriteRenderer>().sprite.name == "part2");
         EngineLoop.Run(2.5f);
         Assert.Empty(All<ThrowThings>()); // 落地后回到对象池
+
+        var debris = new GameObject("ThrowThingsPool");
+        debris.SetActive(false);
+        var tp = debris.AddComponent<ThrowThingsPool>();
+        tp.thisThrowthing = EngineLoop.Prefab("debris");
+        var part = tp.thisThrowthing.AddComponent<ThrowThings>();
+        part.sprite = Level.Art(tp.thisThrowthing, "debris"); part.rb = tp.thisThrowthing.AddComponent<Rigidbody2D>();
+        tp.thisThrowthing.AddComponent<zombieeat>();
+        debris.SetActive(true);
+        EngineLoop.Step();
+        tp.Createdamage(new Vector3(1, 1, 0));
+        EngineLoop.Step();
+        Assert.Equal((1, 1), (tp.countAll, tp.countActive));
     }
 
     [Fact]
     public void ArmourTakesTheHitsFirstAndWears()
     {
         var bucket = Put<Tietong>(Armoured<Tietong>("luzhang").gameObject, 0, 3);
+        var coneprefab = Armoured<Luzhang>("luzhang");
+        coneprefab.luzhangHP = 370;
+        var cone = Put<Luzhang>(coneprefab.gameObject, 4, 3);
         var brick = Put<Zhuantou>(Armoured<Zhuantou>("zhuantou").gameObject, 1, 3);
         var paper = Put<Zhizhang>(Armoured<Zhizhang>("luzhang").gameObject, 2, 3);
         var porter = Armoured<Chuansongtietong>("luzhang");
@@ -229,6 +245,13 @@ public class ZombieTests : LawnTest
         EngineLoop.Run(0.04f);
         Assert.True(bucket.luzhang == null);
         Assert.Contains(All<ThrowThings>(), t => t.GetComponent<SpriteRenderer>().sprite.name == "part7");
+        cone.HPzom = 270 + 100;
+        EngineLoop.Step();
+        Assert.Equal("broke2", cone.luzhang.GetComponent<SpriteRenderer>().sprite.name);
+        cone.HPzom = 200;
+        EngineLoop.Run(0.04f);
+        Assert.True(cone.luzhang == null); // 路障掉了
+        Assert.Contains(All<ThrowThings>(), t => t.GetComponent<SpriteRenderer>().sprite.name == "part4");
 
         Hit(brick, x => x.canxuanyun = true);
         Assert.False(brick.isxuanyun); // 砖头还在, 不会晕
