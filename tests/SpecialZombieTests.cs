@@ -105,6 +105,15 @@ public class SpecialZombieTests : LawnTest
         EngineLoop.Run(0.04f);
         Assert.True(c == null);
         Assert.NotNull(Named("bingcheboom(Clone)"));
+
+        var walker = Put<EmptyZombie>(Level.Walker<EmptyZombie>("walker").gameObject, 3, 4);
+        var burnt = Put<Bingche>(car.gameObject, 2, 4);
+        EngineLoop.Step();
+        int count = level.zombieeatPool.ZombieNumbersInScene;
+        ZombieTests.Hit(burnt, b => { b.damage = 5000; b.unfreezebullet = true; }); // 火焰打死: 一堆灰, 只少一个
+        Assert.True(burnt == null);
+        Assert.Single(All<HuiJin>());
+        Assert.Equal(count - 1, level.zombieeatPool.ZombieNumbersInScene);
     }
 
     [Fact]
@@ -289,11 +298,16 @@ public class SpecialZombieTests : LawnTest
     {
         var v = Put<ChengGanTiao>(Vaulter().gameObject, 1, 2);
         var flower = Put<SunFlower>(Level.Sunflower(Level.Sun()), 1, 0);
+        var behind = Put<SunFlower>(Level.Sunflower(Level.Sun()), 1, -2 * Level.LaneHeight);
         Assert.True(Level.Until(() => v.hasjumped, 4));
-        Assert.True(v.transform.position.x < flower.transform.position.x); // 跳到植物后面
+        Assert.True(v.eatpoint.position.x < flower.GetComponent<Collider2D>().bounds.min.x); // 跳到植物后面
         Assert.Equal(0.3f, v.origionspeed);
-        EngineLoop.Run(1);
+        Animations.Play(6); // 走到后面那棵, 停下来啃
+        float x = v.transform.position.x;
+        Animations.Play(1);
+        Assert.Equal(x, v.transform.position.x);
         Assert.Equal(300f, flower.HP);
+        Assert.True(behind.HP < 300);
 
         var tallnut = Level.Sunflower(Level.Sun());
         tallnut.tag = "highplant";

@@ -109,6 +109,7 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         public Vector3 size { get; set; }
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public Vector3 min => center - size * 0.5f;
     }
 
     public static class Mathf

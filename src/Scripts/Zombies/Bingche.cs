@@ -86,11 +86,6 @@ public class Bingche : AllZombies
                 {
                     delaydie();
                 }
-                else if(diekind==1)
-                {
-                    Instantiate(HuiJinPrefab,(Vector2)transform.position+new Vector2(huijinx,huijiny),Quaternion.identity);
-                    Disappear();
-                }
             }
         }
     }
