@@ -88,6 +88,25 @@ public class WaveTests : LawnTest
         Assert.True(All<EmptyZombie>().Length >= 5 && All<Putong>().Length >= 1);
     }
 
+    [Theory]
+    [InlineData(new int[0])]
+    [InlineData(new[] { 2, 3 })] // 特定的波次比特殊的多
+    public void SpecialZombiesComeOnTheirOwnWaves(int[] certain)
+    {
+        waves.wavePoint = new[] { 0, 0, 0 };
+        waves.CerternWave = certain;
+        waves.CerternWavezombie = certain.Select(_ => empty).ToArray();
+        waves.SpecialZombieWave = new[] { 1 };
+        waves.SpecialZombieKind = new[] { level.putong };
+        Begin();
+        EngineLoop.Run(3.1f);
+        Assert.Equal(1, waves.presentWave);
+        Assert.Empty(Zombies());
+        EngineLoop.Run(1.2f);
+        Assert.Equal(2, waves.presentWave);
+        Assert.IsType<Putong>(Assert.Single(Zombies()));
+    }
+
     [Fact]
     public void ProgressBarAndBannersFollowTheWaves()
     {

@@ -137,6 +137,9 @@ private void Update()
 								{
 									ComeCerternWaveZombie(CerternWavezombie[tb]);//补放特定的僵尸
 								}
+							}
+							for(int tb=0;tb<SpecialZombieWave.Length;tb++)
+							{
 								if(SpecialZombieKind.Length!=0&&presentWave==SpecialZombieWave[tb])
 								{
 									ComeSpecialZombie(SpecialZombieKind[tb]);//补放特殊僵尸
