@@ -52,6 +52,19 @@ public class OtherShooterTests : LawnTest
     }
 
     [Fact]
+    public void FinalSpikeNeverPicksAKindPastItsArrays()
+    {
+        GameObject final = EngineLoop.Prefab("maoweicaozuizhong");
+        var fz = final.AddComponent<Maoweicaozuizhong>();
+        fz.imageobj = Level.Child(final, "image");
+        fz.sprite = Level.Art(fz.imageobj, "final");
+        fz.cumulativeProbabilities = new[] { 0.7f, 0.2f, 0.1f }; // 第一次 OnEnable 在 Start 算好累计概率之前
+        fz.modesprite = new[] { new Sprite("a"), new Sprite("b"), new Sprite("c") };
+        fz.slowbullet = fz.freezebullet = fz.unfreezebullet = fz.xuanyunbullet = fz.jituibullet = fz.huangyoubullet = fz.chuantoubullet = new bool[3];
+        for (int i = 0; i < 40; i++) Assert.InRange(Put<Maoweicaozuizhong>(final, 2, 0).mode, 0, 2);
+    }
+
+    [Fact]
     public void CattailSpikesChaseTheLeftmostZombie()
     {
         GameObject pool = EngineLoop.Prefab("MaoweicaoPool");
@@ -150,13 +163,28 @@ public class OtherShooterTests : LawnTest
         Assert.DoesNotContain(front.usedConcatenation, u => u);
     }
 
-    [Fact]
-    public void PistachioAndNinjaProbesFindTheirZombie()
+    static Kaixinguo Pistachio()
     {
         var k = Level.Plant<Kaixinguo>("Kaixinguo", 150, 300, 7.5f);
         k.firepoint = Level.Child(k.gameObject, "firepoint", 0.3f).transform;
         k.kxgtrybullet = Probe<Kaixinguotrybullet>(k.gameObject, "kxgtry", 20, 0);
         k.kxgtrybullet.GetComponent<Kaixinguotrybullet>().father = k;
+        return k;
+    }
+
+    static Renzheqiezi Ninja()
+    {
+        var n = Level.Plant<Renzheqiezi>("Renzheqiezi", 150, 300, 7.5f);
+        n.firepoint = Level.Child(n.gameObject, "firepoint", 0.3f).transform;
+        n.trybullet = Probe<Renzheqiezitry>(n.gameObject, "try", 20, 0);
+        n.gameObject.AddComponent<AudioSource>();
+        return n;
+    }
+
+    [Fact]
+    public void PistachioAndNinjaProbesFindTheirZombie()
+    {
+        var k = Pistachio();
         k.commonbullet = Shot<Kaixinguobullet>("kaixinguoke", 100, 0, b => b.flytime = 0.5f);
         var pistachio = Put<Kaixinguo>(k.gameObject, 1, -4);
         var z = Target(1, 1);
@@ -175,10 +203,7 @@ public class OtherShooterTests : LawnTest
         Assert.Equal(900f, z.HPzom);
         Assert.Empty(All<Kaixinguobullet>());
 
-        var n = Level.Plant<Renzheqiezi>("Renzheqiezi", 150, 300, 7.5f);
-        n.firepoint = Level.Child(n.gameObject, "firepoint", 0.3f).transform;
-        n.trybullet = Probe<Renzheqiezitry>(n.gameObject, "try", 20, 0);
-        n.gameObject.AddComponent<AudioSource>();
+        var n = Ninja();
         n.twobullet = Shot<Renzheqiezifeibiao>("feibiao", 50, 0, b => b.gameObject.AddComponent<BoxCollider2D>().enabled = false);
         var ninja = Put<Renzheqiezi>(n.gameObject, 3, -4);
         var z2 = Target(3, 0);
@@ -194,6 +219,17 @@ public class OtherShooterTests : LawnTest
         Assert.Single(All<Renzheqiezifeibiao>());
         Assert.InRange(ninja.trypossition.x, -0.5f, 0.1f); // 探测弹停在僵尸那里
         Assert.Equal((ninja.firepoint.position.x + ninja.trypossition.x) / 2, All<Renzheqiezifeibiao>()[0].rotationposs.x, 3); // 飞镖绕过去
+    }
+
+    [Fact]
+    public void ProbesSwitchedOnAtPlantingFindAZombieAlreadyThere()
+    {
+        var z = Target(1, -3.6f); var z2 = Target(3, -3.6f);
+        var pistachio = Put<Kaixinguo>(Pistachio().gameObject, 1, -4);
+        var ninja = Put<Renzheqiezi>(Ninja().gameObject, 3, -4);
+        EngineLoop.Run(0.1f);
+        Assert.Equal(z.transform.position.x, pistachio.destination);
+        Assert.True(ninja.tryhit);
     }
 
     [Fact]

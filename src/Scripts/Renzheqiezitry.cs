@@ -9,10 +9,14 @@ public class Renzheqiezitry : MonoBehaviour
     protected Rigidbody2D rb;
     protected CircleCollider2D coll;
 
-    public void Beenabled()
+    void Awake()
     {
         rb = GetComponent<Rigidbody2D>();
         coll = GetComponent<CircleCollider2D>();
+    }
+
+    public void Beenabled()
+    {
         hit = false;
         coll.enabled = true;
         rb.velocity = new Vector2(vx, vy);

@@ -158,7 +158,7 @@ public class Maoweicaozuizhong : MonoBehaviour//猫薇草最终攻击
                 return i;
             }
         }
-        return cumulativeProbabilities.Length;
+        return cumulativeProbabilities.Length-1;
     }
     //碰撞
     public void HitChasingZombie(){
