@@ -2,7 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// 其他射手: 1437, 猫薇草, 光棱塔, 开心果, 忍者茄子, 闪电蓝莓, 雷龙草和冰龙草（issue 10）
+// 其他射手: 1437, 猫薇草, 光棱塔, 开心果, 忍者茄子, 闪电蓝莓, 雷龙草和冰龙草（issue 10）;
+// 绵小雪, 魔术菇, 七柳水仙花, 竹笋; 冷冻菇, 冰冻生菜; 猴面兰, 浪客竹, 火蘑菇的子弹（issue 20）
 public class OtherShooterTests : LawnTest
 {
     static GameObject Probe<T>(GameObject parent, string name, float vx, float vy) where T : MonoBehaviour
@@ -315,5 +316,264 @@ public class OtherShooterTests : LawnTest
         var t = Put<binglongcaotrybullet>(trying, 3, -2);
         EngineLoop.Step();
         Assert.Equal(0.1f, t.GetComponent<Rigidbody2D>().velocity.x, 3);
+    }
+
+    /// <summary>靠 BoxCollider2D 打的植物子弹: 碰撞体一开始关着, 由动画事件打开</summary>
+    static GameObject Boxed<T>(string name, float damage, float w, System.Action<T> wire = null) where T : trueBullet =>
+        Shot<T>(name, damage, 0, b =>
+        {
+            b.GetComponent<CircleCollider2D>().enabled = false;
+            Level.Body<BoxCollider2D>(b.gameObject, "PlantBullet", w, 1, true).enabled = false;
+            wire?.Invoke(b);
+        });
+
+    /// <summary>不是 trueBullet 的一片打击范围（不在 PlantBullet 层）</summary>
+    static GameObject Area<T>(string name, float w, System.Action<T> wire) where T : MonoBehaviour
+    {
+        GameObject go = EngineLoop.Prefab(name);
+        Level.Body<BoxCollider2D>(go, "Default", w, 1, true);
+        Level.Rigid(go);
+        wire(go.AddComponent<T>());
+        return go;
+    }
+
+    static bool Made(string name) => UnityEngine.Object.FindObjectsOfType<GameObject>().Any(g => g.name == name + "(Clone)");
+
+    [Fact]
+    public void SnowmanNarcissusAndBambooHitTheirLane()
+    {
+        var snow = Shooter<Mianxiaoxue>("Mianxiaoxue");
+        snow.isone = true;
+        snow.onebullet = Shot<Mianxiaoxuexueren>("xueren", 30, 5, b => { b.isone = true; b.oneposs = 1; b.superposs = 1; });
+        var s = Put<Mianxiaoxue>(snow.gameObject, 1, -4);
+        var z = Target(1, 0);
+        EngineLoop.Step();
+        s.shoottrybullet();
+        Assert.True(s.GetComponent<Animator>().GetBool("attack"));
+        s.shoottruebullet();
+        EngineLoop.Run(1);
+        Assert.Equal(1000 - 80f, z.HPzom); // 一级雪人: 冻住, 多 50 伤害
+        Assert.True(z.Freezetimes > 0);
+
+        var nar = Shooter<Qiliushuixianhua>("Qiliushuixianhua");
+        nar.commonbullet = Shot<Qiliushuixianhuabullet>("shuixian", 20, 8);
+        nar.twobullet = Shot<Qiliushuixianhuabullet>("shuixiantwo", 40, 8, b => b.istwo = true);
+        var n = Put<Qiliushuixianhua>(nar.gameObject, 3, -4);
+        var first = Target(3, 1); var second = Target(3, 2.5f);
+        EngineLoop.Step();
+        n.Shoottrybullet();
+        n.Shoottruebullet();
+        Assert.Empty(All<Qiliushuixianhuabullet>()); // 普通的水仙花不开火
+        n.isone = true;
+        n.Shoottruebullet();
+        EngineLoop.Run(1);
+        Assert.Equal((980f, 1000f), (first.HPzom, second.HPzom)); // 普通的一发打中第一个就没了
+        n.isone = false; n.istwo = true; n.twoposs = 1;
+        n.Shoottruebullet();
+        Assert.Equal(0f, All<Qiliushuixianhuabullet>()[0].transform.position.x);
+        EngineLoop.Run(1);
+        Assert.Equal((940f, 960f), (first.HPzom, second.HPzom)); // 二级的一发穿过去
+
+        var bam = Shooter<Zhusun>("Zhusun", 2);
+        bam.isone = true;
+        bam.attonebullet = Boxed<ZhusunBullet>("zhusunbullet", 50, 1, b => { b.isone = true; b.oenposs = 1; });
+        bam.twobullet = Boxed<Zhusuntwo>("zhusuntwo", 300, 2);
+        var bb = Put<Zhusun>(bam.gameObject, 0, -4);
+        var near = Target(0, -3);
+        EngineLoop.Step();
+        Assert.True(bb.GetComponent<Animator>().GetBool("attack")); // 僵尸一进范围就打
+        bb.shoottruebullet();
+        EngineLoop.Step();
+        Assert.Equal(1000f, near.HPzom);
+        All<ZhusunBullet>()[0].enablecoll();
+        EngineLoop.Step();
+        Assert.Equal(950f, near.HPzom);
+        Assert.True(near.isbeingjitui); // 一级: 击退
+        bb.istwo = true;
+        bb.shoottruebullet(); bb.shoottruebullet();
+        Zhusuntwo super = Assert.Single(All<Zhusuntwo>()); // 二级的大招只出一次, 在前面 5.16
+        Assert.Equal(-4 + 5.16f, super.transform.position.x, 3);
+        Assert.Equal(2, All<ZhusunBullet>().Length);
+        for (int i = 0; i < 3; i++) EngineLoop.Click(new Vector2(-4.3f, Level.Rows[0]));
+        Assert.True(bb.GetComponent<Animator>().GetBool("two")); // 一秒内点三下
+    }
+
+    [Fact]
+    public void MagicShroomCardsHatAndBomb()
+    {
+        var shroom = Shooter<Moshugu>("Moshugu");
+        shroom.gameObject.AddComponent<AudioSource>();
+        GameObject Card(string name, bool random) => Shot<MoshuguPai>(name, random ? 0 : 20, 8, c => { c.jinse = EngineLoop.Prefab("jinse"); c.israndom = random; });
+        shroom.redcard = Card("redcard", false); shroom.blackcard = Card("blackcard", false);
+        shroom.redcardrandom = Card("redrandom", true); shroom.blackcardrandom = Card("blackrandom", true); // 散开的牌不计伤害
+        shroom.redboom = shroom.blackboom = Shot<MoshuguZhadan>("zhadan", 100, 8, b => b.boom = EngineLoop.Prefab("yanwu"));
+        shroom.redboomrandom = shroom.blackboomrandom = Shot<MoshuguZhadan>("zhadanrandom", 100, 8, b => { b.boom = EngineLoop.Prefab("yanwu"); b.israndon = true; });
+        GameObject push = Area<Moshuguxiaoshi>("xiaoshi", 1, _ => { });
+        var m = Put<Moshugu>(shroom.gameObject, 2, -4);
+        var z = Target(2, 0, 5000);
+        EngineLoop.Step();
+        m.shoottrybullet();
+        Assert.True(m.GetComponent<Animator>().GetBool("attack"));
+        m.Shoottruebullet();
+        Assert.Empty(All<trueBullet>()); // 普通的魔术菇不开火
+
+        m.isone = true;
+        m.Shoottruebullet();
+        Assert.Equal(m.sametimes + 1, All<MoshuguPai>().Length); // 同一花色连着出, 多出散开的牌
+        MoshuguPai card = All<MoshuguPai>().Single(c => !c.israndom);
+        EngineLoop.Run(0.6f);
+        Assert.Equal(4980f, z.HPzom);
+        Assert.True(card == null && Made("jinse")); // 牌打中变成金光
+
+        m.isone = false; m.istwo = true; m.twoposs = 1;
+        m.twobullet = Shot<Moshugumaozi>("maozi", 10, 8, h => h.disappearcoll = push);
+        m.Shoottruebullet();
+        EngineLoop.Run(0.6f);
+        Moshugumaozi hat = Assert.Single(All<Moshugumaozi>());
+        Assert.Equal(0f, hat.GetComponent<Rigidbody2D>().velocity.x); // 帽子打中就停下
+        hat.CreateDisappear();
+        EngineLoop.Step();
+        Assert.Equal(2.6f, z.transform.position.x, 3); // 把僵尸往后送 2.6
+        EngineLoop.Run(0.2f);
+        Assert.Empty(All<Moshuguxiaoshi>());
+
+        m.istwo = false; m.isone = true;
+        for (int i = 0; i < 100 && All<MoshuguZhadan>().Length == 0; i++) m.Shoottruebullet();
+        Assert.Equal(4, All<MoshuguZhadan>().Length); // 同一花色四连: 一颗炸弹和三颗散开的
+        Assert.Equal(2, m.sametimes);
+        EngineLoop.Run(1.2f);
+        Assert.True(Made("yanwu")); // 炸弹打中 0.1 秒后炸开
+    }
+
+    [Fact]
+    public void FreezeShroomFinishesWeakZombiesAndFrozenLettuceFreezesTheFirst()
+    {
+        var ld = Shooter<Lengdonggu>("Lengdonggu");
+        ld.imagepoint = Level.Child(ld.gameObject, "imagepoint").transform;
+        ld.imagebullet = EngineLoop.Prefab("lengdongguimage");
+        ld.commonbullet = Shot<LengdongguCommonBullet>("lengdongguzidan", 20, 8);
+        ld.onebullet = Area<LengdongguDafanweibingdong>("dafanwei", 0.3f, w =>
+        {
+            w.damage = 300; w.speed = 8; w.distance = 7;
+            w.dafanweibingdong = EngineLoop.Prefab("dafanweibingdong"); w.binghua = EngineLoop.Prefab("binghua");
+        });
+        var block = Level.Plant<Lengdonggubingkuai>("bingkuai", 0, 500, 0);
+        block.imageobj = Level.Child(block.gameObject, "image"); Level.Art(block.imageobj, "ice");
+        block.brokes = Enumerable.Range(0, 5).Select(i => new Sprite("broke" + i)).ToArray();
+        block.suilie = EngineLoop.Prefab("suilie");
+        ld.twobullet = Area<LengdongguLengdongbullet>("lengdong", 0.3f, w => { w.damage = 300; w.speed = 8; w.distance = 7; w.LengdongguBingkuai = block.gameObject; });
+        var f = Put<Lengdonggu>(ld.gameObject, 2, -4);
+        ld.isone = true;
+        var one = Put<Lengdonggu>(ld.gameObject, 0, -4);
+        var weak = Target(0, 0, 200); var strong = Target(0, 1);
+        var small = Target(2, 0, 200);
+        EngineLoop.Step();
+        one.Shoottrybullet();
+        Assert.True(one.GetComponent<Animator>().GetBool("attack"));
+        one.Shootspecialbullet();
+        Assert.True(Made("lengdongguimage"));
+        EngineLoop.Run(1);
+        Assert.Equal(-120f, weak.HPzom); // 一级: 打得死的就冻碎
+        Assert.Equal(980f, strong.HPzom);
+        Assert.True(Made("dafanweibingdong") && Made("binghua"));
+        Assert.Empty(All<LengdongguCommonBullet>()); // 飞 5.6 就没了
+
+        f.Shootspecialbullet(); // 二级: 冰块
+        EngineLoop.Run(0.6f);
+        Lengdonggubingkuai ice = Assert.Single(All<Lengdonggubingkuai>());
+        Assert.Same(small, ice.thisattachzombie);
+        Assert.Equal(0f, small.animspeednormol);
+        Assert.Equal("broke1", ice.imageobj.GetComponent<SpriteRenderer>().sprite.name);
+        EngineLoop.Run(0.6f);
+        Assert.Equal("broke0", ice.imageobj.GetComponent<SpriteRenderer>().sprite.name); // 每 400 HP 裂一次
+        EngineLoop.Run(2);
+        Assert.True(ice == null);
+        Assert.Equal(1f, small.animspeednormol); // 冰块化了, 僵尸接着死
+
+        var lettuce = Shooter<Bingdongshengcai>("Bingdongshengcai", 1.29f);
+        lettuce.gameObject.AddComponent<AudioSource>();
+        lettuce.isone = true;
+        lettuce.onebullet = Area<BingdongshengcaiSingle>("bingdongsingle", 1, b => b.damage = 100);
+        lettuce.twobullet = Shot<Bingdongshengcaiaoe>("bingdongaoe", 50, 0, b => b.truefreezebullet = true);
+        lettuce.twobullet.GetComponent<CircleCollider2D>().radius = 0.6f;
+        var l = Put<Bingdongshengcai>(lettuce.gameObject, 4, -4);
+        var a = Target(4, -3.4f); var b = Target(4, -3.3f);
+        EngineLoop.Step();
+        Assert.True(l.GetComponent<Animator>().GetBool("attack"));
+        l.Shoottruebullet();
+        EngineLoop.Step();
+        Assert.Single(new[] { a, b }, q => q.HPzom == 900f && q.Freezetimes == 1); // 一级: 只冻第一个
+        l.isone = false;
+        l.Shoottruebullet();
+        EngineLoop.Run(0.2f);
+        Assert.Equal(1900f - 100, a.HPzom + b.HPzom); // 普通的: 一片都打
+        Assert.Empty(All<Bingdongshengcaiaoe>());
+        l.CloseColl();
+        Assert.False(l.GetComponent<BoxCollider2D>().enabled);
+
+        lettuce.istwo = true;
+        lettuce.special = EngineLoop.Prefab("bingdongspecial");
+        var two = Put<Bingdongshengcai>(lettuce.gameObject, 3, -4);
+        EngineLoop.Step();
+        Assert.True(two == null && Made("bingdongspecial")); // 二级变成特殊的
+    }
+
+    [Fact]
+    public void MonkeyStaffRoninThrustsAndFireMushroomFlame()
+    {
+        var z = Target(1, 0, 5000);
+        GameObject staff = Boxed<HMLqitiandasheng>("jingubang", 100, 1);
+        staff.AddComponent<Houmianlanbullets>();
+        var h = Put<HMLqitiandasheng>(staff, 1, -0.5f);
+        h.rotationpos = Level.Child(h.gameObject, "rotationpos", -0.5f).transform;
+        EngineLoop.Step();
+        Assert.Equal(5000f, z.HPzom);
+        h.Enablecoll();
+        EngineLoop.Step();
+        Assert.Equal(4900f, z.HPzom); // 棒子打开就打
+        Assert.True(h.transform.position.y < Level.Rows[1]); // 绕着 rotationpos 往下转
+        h.Discoll();
+        Assert.True(h.GetComponent<Animator>().GetBool("disappear"));
+
+        GameObject jianji = EngineLoop.Prefab("jianji");
+        var jj = jianji.AddComponent<LangkezhuJianji>();
+        jj.mode = 3;
+        jj.singles = Enumerable.Range(0, 4).Select(i =>
+        {
+            GameObject single = Level.Child(jianji, "single" + i);
+            Level.Body<BoxCollider2D>(single, "PlantBullet", 0.5f, 1, true).enabled = false;
+            Level.Rigid(single);
+            single.AddComponent<Animator>();
+            var t = single.AddComponent<Langkezhubullet>();
+            t.damage = 30; t.truebulletspeed = 4; t.isone = i == 3;
+            single.SetActive(false);
+            return single;
+        }).ToArray();
+        var ronin = Put<LangkezhuJianji>(jianji, 3, 0);
+        var target = Target(3, 0, 1000);
+        EngineLoop.Run(0.5f);
+        Assert.Equal(2, ronin.singles.Count(g => g.activeSelf)); // 第三种: 一刺接一刺
+        ronin.singles[0].GetComponent<Langkezhubullet>().Enableboxcoll();
+        EngineLoop.Step();
+        Assert.Equal(970f, target.HPzom);
+        EngineLoop.Run(0.4f);
+        Assert.All(ronin.singles, g => Assert.True(g.activeSelf));
+        EngineLoop.Run(0.3f);
+        Assert.Equal(4f, ronin.singles[3].GetComponent<Rigidbody2D>().velocity.x); // 一级的一刺 0.25 秒后往前冲
+        Assert.Equal(0f, ronin.singles[2].GetComponent<Rigidbody2D>().velocity.x);
+
+        var flamez = Target(4, 0);
+        GameObject flame = Shot<firemushroomtruebullet>("firemushroom", 20, 0, b => Level.Body<BoxCollider2D>(b.gameObject, "PlantBullet", 1, 1, true));
+        flame.GetComponent<CircleCollider2D>().enabled = false;
+        var fl = Put<firemushroomtruebullet>(flame, 4, 0);
+        EngineLoop.Run(1);
+        Assert.Equal(1000f - 5 * 20, flamez.HPzom); // 碰撞体一开一关, 每 0.2 秒烧一次
+        fl.endfire();
+        flame.GetComponent<firemushroomtruebullet>().isone = true;
+        flame.GetComponent<firemushroomtruebullet>().rangedamage = EngineLoop.Prefab("rangedamage");
+        Put<firemushroomtruebullet>(flame, 4, 0);
+        EngineLoop.Run(0.25f);
+        Assert.Equal(900f - 140, flamez.HPzom); // 一级: 140 一下, 打开时带一片范围伤害
+        Assert.True(Made("rangedamage"));
     }
 }
