@@ -1,5 +1,6 @@
 // 测试的共同起点: 每个测试一片新的草地, 并检查循环里没有记录到异常
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +70,9 @@ public abstract class LawnTest : IDisposable
     }
 
     protected static T[] All<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
+
+    /// <summary>场上由名叫 name 的预制体生成的对象</summary>
+    protected static GameObject Names(string name) => All<GameObject>().FirstOrDefault(g => g.name == name + "(Clone)");
 
     /// <summary>某个音效源正放着名叫 clip 的声音</summary>
     protected bool Playing(string clip) =>

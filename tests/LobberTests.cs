@@ -23,8 +23,6 @@ public class LobberTests : LawnTest
         return go;
     }
 
-    static GameObject Names(string name) => UnityEngine.Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == name + "(Clone)");
-
     [Fact]
     public void LobbersFindTheFirstZombieAndSplash()
     {

@@ -225,7 +225,7 @@ public class OtherShooterTests : LawnTest
     [Fact]
     public void ProbesSwitchedOnAtPlantingFindAZombieAlreadyThere()
     {
-        var z = Target(1, -3.6f); var z2 = Target(3, -3.6f);
+        var z = Target(1, -3.6f); Target(3, -3.6f);
         var pistachio = Put<Kaixinguo>(Pistachio().gameObject, 1, -4);
         var ninja = Put<Renzheqiezi>(Ninja().gameObject, 3, -4);
         EngineLoop.Run(0.1f);
@@ -337,8 +337,6 @@ public class OtherShooterTests : LawnTest
         return go;
     }
 
-    static bool Made(string name) => UnityEngine.Object.FindObjectsOfType<GameObject>().Any(g => g.name == name + "(Clone)");
-
     [Fact]
     public void SnowmanNarcissusAndBambooHitTheirLane()
     {
@@ -423,7 +421,7 @@ public class OtherShooterTests : LawnTest
         MoshuguPai card = All<MoshuguPai>().Single(c => !c.israndom);
         EngineLoop.Run(0.6f);
         Assert.Equal(4980f, z.HPzom);
-        Assert.True(card == null && Made("jinse")); // 牌打中变成金光
+        Assert.True(card == null && Names("jinse") != null); // 牌打中变成金光
 
         m.isone = false; m.istwo = true; m.twoposs = 1;
         m.twobullet = Shot<Moshugumaozi>("maozi", 10, 8, h => h.disappearcoll = push);
@@ -442,7 +440,7 @@ public class OtherShooterTests : LawnTest
         Assert.Equal(4, All<MoshuguZhadan>().Length); // 同一花色四连: 一颗炸弹和三颗散开的
         Assert.Equal(2, m.sametimes);
         EngineLoop.Run(1.2f);
-        Assert.True(Made("yanwu")); // 炸弹打中 0.1 秒后炸开
+        Assert.NotNull(Names("yanwu")); // 炸弹打中 0.1 秒后炸开
     }
 
     [Fact]
@@ -471,11 +469,11 @@ public class OtherShooterTests : LawnTest
         one.Shoottrybullet();
         Assert.True(one.GetComponent<Animator>().GetBool("attack"));
         one.Shootspecialbullet();
-        Assert.True(Made("lengdongguimage"));
+        Assert.NotNull(Names("lengdongguimage"));
         EngineLoop.Run(1);
         Assert.Equal(-120f, weak.HPzom); // 一级: 打得死的就冻碎
         Assert.Equal(980f, strong.HPzom);
-        Assert.True(Made("dafanweibingdong") && Made("binghua"));
+        Assert.True(Names("dafanweibingdong") != null && Names("binghua") != null);
         Assert.Empty(All<LengdongguCommonBullet>()); // 飞 5.6 就没了
 
         f.Shootspecialbullet(); // 二级: 冰块
@@ -515,7 +513,7 @@ public class OtherShooterTests : LawnTest
         lettuce.special = EngineLoop.Prefab("bingdongspecial");
         var two = Put<Bingdongshengcai>(lettuce.gameObject, 3, -4);
         EngineLoop.Step();
-        Assert.True(two == null && Made("bingdongspecial")); // 二级变成特殊的
+        Assert.True(two == null && Names("bingdongspecial") != null); // 二级变成特殊的
     }
 
     [Fact]
@@ -569,11 +567,11 @@ public class OtherShooterTests : LawnTest
         EngineLoop.Run(1);
         Assert.Equal(1000f - 5 * 20, flamez.HPzom); // 碰撞体一开一关, 每 0.2 秒烧一次
         fl.endfire();
-        flame.GetComponent<firemushroomtruebullet>().isone = true;
-        flame.GetComponent<firemushroomtruebullet>().rangedamage = EngineLoop.Prefab("rangedamage");
+        var tier = flame.GetComponent<firemushroomtruebullet>();
+        tier.isone = true; tier.rangedamage = EngineLoop.Prefab("rangedamage");
         Put<firemushroomtruebullet>(flame, 4, 0);
         EngineLoop.Run(0.25f);
         Assert.Equal(900f - 140, flamez.HPzom); // 一级: 140 一下, 打开时带一片范围伤害
-        Assert.True(Made("rangedamage"));
+        Assert.NotNull(Names("rangedamage"));
     }
 }

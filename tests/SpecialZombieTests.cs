@@ -106,7 +106,7 @@ public class SpecialZombieTests : LawnTest
         Assert.True(c == null);
         Assert.NotNull(Named("bingcheboom(Clone)"));
 
-        var walker = Put<EmptyZombie>(Level.Walker<EmptyZombie>("walker").gameObject, 3, 4);
+        Put<EmptyZombie>(Level.Walker<EmptyZombie>("walker").gameObject, 3, 4); // 还活着的僵尸
         var burnt = Put<Bingche>(car.gameObject, 2, 4);
         EngineLoop.Step();
         int count = level.zombieeatPool.ZombieNumbersInScene;
