@@ -173,6 +173,12 @@ public class SpecialZombieTests : LawnTest
         air.Landed();
         EngineLoop.Step();
         Assert.False(air.isintheairgoon || air.JudegbeWind.activeSelf);
+        var blown = Put<KongtouJuren>(giant.gameObject, 4, 4);
+        EngineLoop.Step();
+        blown.GetComponent<JGTE0RedEye>().Createext();
+        Wind(blown.transform.position, 2, 2);
+        EngineLoop.Run(0.1f);
+        Assert.False(blown.GetComponent<JGTE0RedEye>().extendcoll.enabled); // 被吹起来, 延伸碰撞体收起
     }
 
     [Fact]

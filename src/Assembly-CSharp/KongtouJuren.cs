@@ -33,7 +33,7 @@ public class KongtouJuren : MonoBehaviour
         if (judgewind.beblowed)
         {
             itself.isbeingintheair = true;
-            if (!itself.extendcoll.enabled)
+            if (itself.extendcoll.enabled)
             {
                 itself.extendcoll.enabled = false;
             }

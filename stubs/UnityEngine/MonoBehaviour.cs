@@ -1,4 +1,4 @@
-// Stand-in for Unity written for this project: MonoBehaviour with Invoke, InvokeRepeating, CancelInvoke and coroutines.
+// Stand-in for Unity written for this project: MonoBehaviour with Invoke, InvokeRepeating, CancelInvoke, IsInvoking and coroutines.
 using System;
 using System.Collections;
 
@@ -11,6 +11,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        public bool IsInvoking(string methodName) => EngineLoop.invokes.Exists(i => i.target == this && i.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -41,7 +41,7 @@ public class Bingche : AllZombies
     protected override void Update()
     {
         base.Update();
-        if(HPzom<900)
+        if(HPzom<900&&!IsInvoking("AutioDisappear"))
         {
             Invoke("AutioDisappear",10f);
         }

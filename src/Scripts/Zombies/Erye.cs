@@ -113,7 +113,7 @@ public class Erye : AllZombies
             Destroy(thiswenhao.gameObject);
            } 
        }
-        if(HPzom<=0&&men!=null&&diekind==0)
+        if(HPzom<=0&&men!=null&&diekind==0&&baozhi.HP>0)
         {
             Destroy(men.gameObject);
             if(isfufu)

@@ -15,7 +15,7 @@ public class JGTE10Half : AllJiagangteer
         if (judgewind.beblowed)
         {
             isbeingintheair = true;
-            if (!extendcoll.enabled)
+            if (extendcoll.enabled)
             {
                 extendcoll.enabled = false;
             }

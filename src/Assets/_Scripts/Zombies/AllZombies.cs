@@ -623,6 +623,8 @@ public class AllZombies : MonoBehaviour
     {
         Slowtimes = 0;
         Freezetimes = 0;
+        CancelInvoke("Displusslowtimes");
+        CancelInvoke("DisplusFreezetimes");
         diekind = 1;
     }
 
