@@ -71,7 +71,14 @@ public class Jianbukecui : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.layer == LayerMask.NameToLayer("plants"))
+        for (int i = 0; i < 18; i++)
+        {
+            if (plants[i] == null)
+            {
+                minnon = i;
+            }
+        }
+        if (collision.gameObject.layer == LayerMask.NameToLayer("plants") && plants[minnon] == null)
         {
             plants[minnon] = collision.gameObject;
             plantsscp[minnon] = plants[minnon].gameObject.GetComponent<AllPlants>();

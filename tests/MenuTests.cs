@@ -134,6 +134,10 @@ public class MenuTests : LawnTest
         Assert.True(Playing("touchkacao"));
         Assert.True(Playing("plantplants"));
         Assert.Equal(2, level.yinxiao.AudioSource.Count(s => s.isPlaying));
+        level.yinxiao.CollectSunAudio();
+        level.yinxiao.TouchchanziAudio(); // 同一帧的两个声音各用一个声源
+        EngineLoop.Step();
+        Assert.True(Playing("collectsun") && Playing("dianjichanzi"));
 
         Assert.Equal("Lookupatthesky", level.music.AudioSource.clip.name); // maincamera 开场时放选卡音乐
         Assert.True(level.music.AudioSource.isPlaying);
@@ -195,14 +199,14 @@ public class MenuTests : LawnTest
         mode.SetActive(true);
         EngineLoop.Run(0.1f);
         Assert.False(jb.zombiecome.activeSelf);
-        AllPlants listed = Assert.Single(jb.plantsscp, p => p != null); // 每帧都记在最后一个空位上
+        Assert.Equal(9, jb.plantsscp.Count(p => p != null)); // 同一帧进来的九张卡各记一个空位
+        AllPlants listed = jb.plantsscp.First(p => p != null);
         Assert.Equal(7.5f, jb.plantscd[Array.IndexOf(jb.plantsscp, listed)]);
 
         level.Intro();
-        Assert.Equal(0f, listed.CDtime);
+        Assert.All(jb.plantsscp.Where(p => p != null), p => Assert.Equal(0f, p.CDtime));
         int slot = Array.FindIndex(level.wholescp.kacaopos, p => p.y == listed.transform.position.y);
-        Assert.Equal(0f, jb.blocks[slot].lefttime);
-        Assert.Equal(7.5f, jb.blocks[(slot + 1) % 9].lefttime);
+        Assert.All(jb.blocks, b => Assert.Equal(0f, b.lefttime));
         Assert.True(jb.Startgamebutton.activeSelf);
         Assert.False(mode.GetComponent<BoxCollider2D>().enabled);
 

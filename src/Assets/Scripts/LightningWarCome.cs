@@ -63,7 +63,7 @@ public class LightningWarCome : MonoBehaviour
     }
     public void ComeRed()
     {
-        if (redline>5)
+        if (redline==10)
         {
             redline = Random.Range(0, lines.Length);
         }
@@ -81,7 +81,7 @@ public class LightningWarCome : MonoBehaviour
     }
     public void ComeBlack()
     {
-        if (blackline > 5)
+        if (blackline == 10)
         {
             blackline = Random.Range(0, lines.Length);
         }

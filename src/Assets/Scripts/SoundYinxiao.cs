@@ -110,7 +110,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -125,7 +125,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -140,7 +140,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -155,7 +155,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -170,7 +170,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -185,7 +185,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -200,7 +200,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -215,7 +215,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -230,7 +230,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -245,7 +245,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -260,7 +260,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -276,7 +276,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -291,7 +291,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -306,7 +306,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -329,7 +329,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -345,7 +345,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -360,7 +360,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -375,7 +375,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -390,7 +390,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -405,7 +405,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -420,7 +420,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -435,7 +435,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -450,7 +450,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -465,7 +465,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -480,7 +480,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -495,7 +495,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -510,7 +510,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -525,7 +525,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -540,7 +540,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -555,7 +555,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -570,7 +570,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -585,7 +585,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -600,7 +600,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -615,7 +615,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -630,7 +630,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -645,7 +645,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -660,7 +660,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -675,7 +675,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -698,7 +698,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for(int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -713,7 +713,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -728,7 +728,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
@@ -751,7 +751,7 @@ public class SoundYinxiao : MonoBehaviour
         this.minnotusesource = 0;
         for (int i = 0; i < 20; i++)
         {
-            if (!this.clipIsNull[i])
+            if (this.AudioSource[i].clip == null)
             {
                 this.minnotusesource = i;
                 break;
