@@ -28,7 +28,7 @@ public class Dapengu : AllPlants
 		{
 			attack = attonebullet;
             firepoint = onefirepoint;
-            checkpoint = onefirepoint;
+            checkpoint = onecheckpoint;
             length = 11;
 		}
         halfsize = new Vector2(length, wide);

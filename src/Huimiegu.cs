@@ -31,7 +31,7 @@ public class Huimiegu : AllPlants
         {
             Instantiate(keng, kengpoint.position, Quaternion.identity);
             Instantiate(baiping,new Vector3(0,0,0),  Quaternion.identity);
-            Instantiate(shanghai1,new Vector3(0, 0, 0),  Quaternion.identity);
+            Instantiate(shanghai2,new Vector3(0, 0, 0),  Quaternion.identity);
             Instantiate(yanwu, yanwupoint.position, Quaternion.identity);
         }
         else

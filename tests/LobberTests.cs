@@ -122,7 +122,8 @@ public class LobberTests : LawnTest
         var crater = doom.keng.AddComponent<Huimiegukeng>();
         crater.fadedtime = 1; crater.faded1 = new Sprite("faded"); crater.Damage = Level.Child(doom.keng, "damage"); crater.Damage.SetActive(false);
         doom.baiping = EngineLoop.Prefab("baiping"); doom.yanwu = EngineLoop.Prefab("yanwu");
-        doom.shanghai1 = Area<HuimieguBoom_Common>("shanghai", 0, 20, 20);
+        doom.shanghai2 = Area<HuimieguBoom_Common>("shanghai", 0, 20, 20);
+        doom.shanghai1 = Area<HuimieguBoom_Common>("shanghaiyi", 0, 1, 1);
         var d = Put<Huimiegu>(doom.gameObject, 3, 0);
         EngineLoop.Step();
         Assert.True(d.GetComponent<Animator>().GetBool("boom"));
@@ -130,6 +131,7 @@ public class LobberTests : LawnTest
         EngineLoop.Step();
         Assert.True(d == null);
         Assert.True(far.HPzom <= 200);
+        Assert.Null(Names("shanghaiyi")); // 一级用一级的伤害
         Huimiegukeng k = Assert.Single(All<Huimiegukeng>());
         Assert.True(k.Damage.activeSelf);
         EngineLoop.Run(1.1f);

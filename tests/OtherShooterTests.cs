@@ -113,6 +113,10 @@ public class OtherShooterTests : LawnTest
         Assert.True(left.HPzom <= 880f);
         Assert.True(left.isslowed);
         Assert.NotNull(UnityEngine.Object.FindObjectsOfType<GameObject>().FirstOrDefault(g => g.name == "aoepiece(Clone)"));
+        fz.chuantoubullet = new[] { true, true }; fz.truechuantoubullet = new[] { aoe, aoe };
+        c.Shootonetruebullet();
+        c.Shootonetruebullet(); // 第二颗是新做的: OnEnable 在 Start 之前, 穿透的命中只排一次, 只回池一次
+        EngineLoop.Run(0.5f);
         GameObject attach = EngineLoop.Prefab("aoeattach");
         var at = attach.AddComponent<MaoweicaoAoeAttach>();
         at.Aoes = new[] { EngineLoop.Prefab("attachpiece") }; at.aoepoints = new[] { attach.transform }; at.aoeaudio = new AudioClip("boom", 1);
@@ -342,7 +346,7 @@ public class OtherShooterTests : LawnTest
     {
         var snow = Shooter<Mianxiaoxue>("Mianxiaoxue");
         snow.isone = true;
-        snow.onebullet = Shot<Mianxiaoxuexueren>("xueren", 30, 5, b => { b.isone = true; b.oneposs = 1; b.superposs = 1; });
+        snow.onebullet = Shot<Mianxiaoxuexueren>("xueren", 30, 5, b => { b.isone = true; b.oneposs = 1; b.superposs = 0; }); // 超级效果的概率为 0: 不压扁
         var s = Put<Mianxiaoxue>(snow.gameObject, 1, -4);
         var z = Target(1, 0);
         EngineLoop.Step();
@@ -352,6 +356,7 @@ public class OtherShooterTests : LawnTest
         EngineLoop.Run(1);
         Assert.Equal(1000 - 80f, z.HPzom); // 一级雪人: 冻住, 多 50 伤害
         Assert.True(z.Freezetimes > 0);
+        Assert.False(z.isbeingyabian);
 
         var nar = Shooter<Qiliushuixianhua>("Qiliushuixianhua");
         nar.commonbullet = Shot<Qiliushuixianhuabullet>("shuixian", 20, 8);
@@ -434,6 +439,10 @@ public class OtherShooterTests : LawnTest
         Assert.Equal(2.6f, z.transform.position.x, 3); // 把僵尸往后送 2.6
         EngineLoop.Run(0.2f);
         Assert.Empty(All<Moshuguxiaoshi>());
+        z.isjiangwang = true;
+        UnityEngine.Object.Instantiate(push, z.transform.position, Quaternion.identity);
+        EngineLoop.Run(0.2f);
+        Assert.Equal(2.6f, z.transform.position.x, 3); // 不能传送的小僵尸留在原地
 
         m.istwo = false; m.isone = true;
         for (int i = 0; i < 100 && All<MoshuguZhadan>().Length == 0; i++) m.Shoottruebullet();
@@ -530,7 +539,9 @@ public class OtherShooterTests : LawnTest
         EngineLoop.Step();
         Assert.Equal(4900f, z.HPzom); // 棒子打开就打
         Assert.True(h.transform.position.y < Level.Rows[1]); // 绕着 rotationpos 往下转
-        h.Discoll();
+        h.rotationSpeed = -500;
+        EngineLoop.Run(0.2f);
+        Assert.False(h.GetComponent<BoxCollider2D>().enabled); // 转过 50 度, 收起并消失
         Assert.True(h.GetComponent<Animator>().GetBool("disappear"));
 
         GameObject jianji = EngineLoop.Prefab("jianji");

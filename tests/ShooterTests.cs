@@ -81,6 +81,10 @@ public class ShooterTests : LawnTest
         EngineLoop.Run(0.45f);
         Assert.Equal(4, All<Shuangfawandou>().Length); // 两颗, 各分出一颗
         Assert.Equal(2, All<Shuangfawandou>().Count(b => b.GetComponent<Rigidbody2D>().velocity.y != 0 && b.iscommon));
+        repeater.isone = false; repeater.commonbullet = split;
+        Put<Shuangfasheshou>(repeater.gameObject, 3, -3).Shoottruebullet();
+        EngineLoop.Run(0.15f);
+        Assert.Equal(2, All<Shuangfawandou>().Count(b => b.transform.position.y == Level.Rows[3])); // 没升级的也连发两颗普通的
 
         var gatling = Shooter<jiqiangshooter>("jiqiangshooter");
         gatling.poolprefab = Level.Peashooter().GetComponent<wandousheshou>().poolprefab;
@@ -130,6 +134,16 @@ public class ShooterTests : LawnTest
         wandoubullet pea = Assert.Single(All<wandoubullet>());
         Assert.Equal(1, pea.firenumber);
         Assert.Equal(980f - 40, zombie.HPzom); // 火豌豆: 20 × (1 + 1)
+        pea.Returnpool();
+        shooter.poolscp.Createwandou(new Vector3(1, Level.Rows[2], 0), false); // 池里再用的豌豆, 没过火炬
+        EngineLoop.Run(0.5f);
+        Assert.Equal(940f - 20, zombie.HPzom);
+        shooter.shoottruebullet();
+        EngineLoop.Run(0.3f);
+        wandoubullet fire = All<wandoubullet>().Single(b => b.firenumber == 1);
+        Assert.True(fire.unfreezebullet);
+        EngineLoop.Step();
+        Assert.True(fire.unfreezebullet); // 过了火炬就一直是火豌豆
     }
 
     [Fact]
@@ -283,6 +297,14 @@ public class ShooterTests : LawnTest
         f.shoottruebullet();
         EngineLoop.Run(0.1f);
         Assert.Equal((980f, 980f, 1000f), (z1.HPzom, z2.HPzom, z3.HPzom));
+        var big = Shooter<Dapengu>("Dapengutwo", 11);
+        big.istwo = true; big.attonebullet = cloud;
+        big.onefirepoint = Level.Child(big.gameObject, "onefirepoint", 0.4f, 0).transform;
+        big.onecheckpoint = Level.Child(big.gameObject, "onecheckpoint", 5.5f, 0).transform;
+        var b2 = Put<Dapengu>(big.gameObject, 4, -4);
+        Target(4, 4);
+        EngineLoop.Step();
+        Assert.True(b2.thereisazombie); // 二级的检测框在自己的检测点上
         GameObject stand = EngineLoop.Prefab("dapengutishen");
         var ts = stand.AddComponent<dapengutishen>();
         ts.push = Shot<PushBullet>("dapengupush", 0, 5, pb => pb.canjitui = true);

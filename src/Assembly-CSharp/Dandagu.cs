@@ -31,6 +31,8 @@ public class Dandagu : AllPlants
 	{
 		base.Update();
 		Collider2D[] array = Physics2D.OverlapCircleAll(new Vector2(transform.position.x + 1.29f, transform.position.y), radious);
+		thereisAfraid = false;
+		afraidMushroom = null;
 		foreach (Collider2D collider2D in array)
 		{
 			afraidnum = 0;

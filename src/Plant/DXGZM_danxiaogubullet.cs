@@ -13,6 +13,7 @@ public class DXGZM_danxiaogubullet : DanxiaoguzhimengBullet
         rb.velocity=new Vector2(7f,0f);
     }
     protected override void Update() {
+        base.Update();
         if(hitzombie){
             Destroy(gameObject);
         }

@@ -42,7 +42,7 @@ public class DXGZM_wandoubullet : DanxiaoguzhimengBullet
                 freezebullet=false;
                 anim.SetBool("freeze",false);
             }
-            else{
+            else if(!isfire){
                 damage=2*damage;
                 imageobj.transform.localScale=new Vector3(imageobj.transform.localScale.x*1.2f,imageobj.transform.localScale.y*1.2f,0);
                 isfire=true;

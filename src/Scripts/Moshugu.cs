@@ -11,7 +11,7 @@ public class Moshugu : AllPlants
     public GameObject redcardrandom, blackcardrandom;
     public GameObject redboom, blackboom;
     public GameObject redboomrandom, blackboomrandom;
-    public int sametimes;
+    public int sametimes = -1;//还没出过牌
     public bool isred;
     public bool lastmodeisred;
     public float twoposs;

@@ -200,6 +200,8 @@ namespace UnityEngine
             }
         }
         public Quaternion rotation { get => rot; set => rot = value; }
+        /// <summary>只算绕 z 的角（2D）, 0 到 360</summary>
+        public Vector3 eulerAngles => new Vector3(0, 0, (float)((Math.Atan2(rot.z, rot.w) * 360 / Math.PI + 360) % 360));
 
         public void Rotate(float x, float y, float z) { rot = rot * Quaternion.Euler(x, y, z); }
         public void Rotate(Vector3 axis, float angle) { rot = rot * Quaternion.AngleAxis(angle, axis); }

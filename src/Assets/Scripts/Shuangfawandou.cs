@@ -62,7 +62,7 @@ public class Shuangfawandou : trueBullet
         {
             unfreezebullet = true;
         }
-        else if(unfreezebullet == true)
+        else if(firenumber <= 0 && unfreezebullet == true)
         {
             unfreezebullet = false;
         }

@@ -36,6 +36,7 @@ public class bullet1437 : trueBullet
         rb = GetComponent<Rigidbody2D>();
         hitzombie = false;
         sprite1437.sprite = yellow;
+        sprite1437.color = Color.white;
         canjitui = false;
         cangothroughzom = false;
         freezebullet = false;

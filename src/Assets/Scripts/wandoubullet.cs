@@ -48,6 +48,7 @@ public class wandoubullet : trueBullet
         if (firenumber >= 0)
         {
             firenumber = 0;
+            damage = 20f;
             unfreezebullet = false;
             bulletimage.transform.localScale = new Vector3(1, 1, 1);
             shadeimage.transform.localScale = new Vector3(1, 1, 1);
@@ -87,7 +88,7 @@ public class wandoubullet : trueBullet
         {
             unfreezebullet = true;
         }
-        else if( unfreezebullet == true)
+        else if(firenumber <= 0 && unfreezebullet == true)
         {
             unfreezebullet = false;
         }

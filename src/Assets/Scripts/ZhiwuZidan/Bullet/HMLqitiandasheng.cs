@@ -24,7 +24,7 @@ public class HMLqitiandasheng : trueBullet
             angle = rotationSpeed*Time.deltaTime;
             transform.RotateAround(rotationpos.position, Vector3.forward,angle);
         }
-        if (transform.rotation.z < -50f)
+        if (Mathf.DeltaAngle(0, transform.eulerAngles.z) < -50f)
         {
             rotationSpeed-=  5*Time.deltaTime;
             Discoll();

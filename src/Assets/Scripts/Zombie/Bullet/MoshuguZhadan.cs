@@ -18,7 +18,7 @@ public class MoshuguZhadan : trueBullet
         }
         else
         {
-            randomspeed = Random.Range(-2, 2);
+            randomspeed = Random.Range(-2f, 2f);
             rb.velocity = new Vector2(truebulletspeed, randomspeed);
         }
     }

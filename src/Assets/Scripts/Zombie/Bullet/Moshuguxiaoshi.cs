@@ -22,7 +22,7 @@ public class Moshuguxiaoshi : MonoBehaviour
         {
             thiszombie = other.gameObject;
             thiszom = thiszombie.GetComponent<AllZombies>();
-            if (other.gameObject.tag == "small" || other.gameObject.tag == "middle" && thiszom.isjiangwang == false)
+            if ((other.gameObject.tag == "small" || other.gameObject.tag == "middle") && thiszom.isjiangwang == false)
             {//可以传送的僵尸
                 if (other.gameObject.transform.position.x < 7)
                 {

@@ -62,6 +62,7 @@ public class Maoweicaozuizhong : MonoBehaviour//猫薇草最终攻击
             cumulativeProbabilities[i]/=wholeweight;
             cumulativeProbabilities[i]+=cumulativeProbabilities[i-1];
         }
+        CancelInvoke("HitChasingZombie");//OnEnable 已经按没算好的概率排过一次
         OnEnable();
     }
     //2.启动的时候获得猫薇草种类，并给边界赋值
@@ -145,6 +146,7 @@ public class Maoweicaozuizhong : MonoBehaviour//猫薇草最终攻击
     }
     public void GetDesZom(GameObject thiszombie){
         ChasingZombie=thiszombie;
+        thiszombiescp=null;
         if(thiszombie!=null&&thiszombie.transform.position.x<15f){
             thiszombiescp=thiszombie.GetComponent<AllZombies>();
         }

@@ -57,6 +57,11 @@ public class Shuangfasheshou : AllPlants
                 Invoke("Shootcom", duration);
             }
         }
+        if (!isone && !istwo)
+        {
+            Shootcom();
+            Invoke("Shootcom", duration);
+        }
     }
     public void Shootcom()
     {

@@ -24,7 +24,7 @@ public class Mianxiaoxuexueren : trueBullet//所有效果的lucky
             }
         }
         if(isone){
-            if(Random.Range(0f,1f)>superposs){
+            if(Random.Range(0f,1f)<superposs){
                 issuper=true;
             }
         }
