@@ -366,16 +366,16 @@ public class OtherShooterTests : LawnTest
         EngineLoop.Step();
         n.Shoottrybullet();
         n.Shoottruebullet();
-        Assert.Empty(All<Qiliushuixianhuabullet>()); // 普通的水仙花不开火
+        Assert.Single(All<Qiliushuixianhuabullet>()); // 没升级的水仙花发一颗普通的
         n.isone = true;
         n.Shoottruebullet();
         EngineLoop.Run(1);
-        Assert.Equal((980f, 1000f), (first.HPzom, second.HPzom)); // 普通的一发打中第一个就没了
+        Assert.Equal((960f, 1000f), (first.HPzom, second.HPzom)); // 普通的一发打中第一个就没了
         n.isone = false; n.istwo = true; n.twoposs = 1;
         n.Shoottruebullet();
         Assert.Equal(0f, All<Qiliushuixianhuabullet>()[0].transform.position.x);
         EngineLoop.Run(1);
-        Assert.Equal((940f, 960f), (first.HPzom, second.HPzom)); // 二级的一发穿过去
+        Assert.Equal((920f, 960f), (first.HPzom, second.HPzom)); // 二级的一发穿过去
 
         var bam = Shooter<Zhusun>("Zhusun", 2);
         bam.isone = true;

@@ -59,5 +59,9 @@ public class Qiliushuixianhua : AllPlants
                 Instantiate(commonbullet,firepoint.position,Quaternion.identity);
             }
         }
+        if(!istwo && !isone)
+        {
+            Instantiate(commonbullet, firepoint.position, Quaternion.identity);
+        }
     }
 }

@@ -57,7 +57,7 @@ public class Shuangfasheshou : AllPlants
                 Invoke("Shootcom", duration);
             }
         }
-        if (!isone && !istwo)
+        if (!istwo && !isone)
         {
             Shootcom();
             Invoke("Shootcom", duration);
