@@ -21,7 +21,7 @@ public class Jianbukecui : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        wholescp = GameObject.Find("全局代码").gameObject.GetComponent<全局代码>();
+        wholescp = GameObject.Find("全局代码").GetComponent<全局代码>();
         coll = GetComponent<BoxCollider2D>();
     }
 
@@ -46,7 +46,7 @@ public class Jianbukecui : MonoBehaviour
             hassetzero = true;
         }
 
-        if (zombiecome.gameObject.activeSelf && !hasreturn)
+        if (zombiecome.activeSelf && !hasreturn)
         {
             zombiecome.SetActive(false);
         }
@@ -81,7 +81,7 @@ public class Jianbukecui : MonoBehaviour
         if (collision.gameObject.layer == LayerMask.NameToLayer("plants") && plants[minnon] == null)
         {
             plants[minnon] = collision.gameObject;
-            plantsscp[minnon] = plants[minnon].gameObject.GetComponent<AllPlants>();
+            plantsscp[minnon] = plants[minnon].GetComponent<AllPlants>();
             plantscd[minnon] = plantsscp[minnon].CDtime;
         }
     }

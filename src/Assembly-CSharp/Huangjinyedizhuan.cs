@@ -51,12 +51,12 @@ public class Huangjinyedizhuan : Dizhuan
 			{
 				for (int i = 0; i < n; i++)
 				{
-					Object.Instantiate(sun, new Vector3(transform.position.x, transform.position.y + 0.3f, 0f), Quaternion.identity);
+					Instantiate(sun, new Vector3(transform.position.x, transform.position.y + 0.3f, 0f), Quaternion.identity);
 				}
 			}
 			else
 			{
-				Object.Instantiate(sun, new Vector3(transform.position.x, transform.position.y + 0.3f, 0f), Quaternion.identity);
+				Instantiate(sun, new Vector3(transform.position.x, transform.position.y + 0.3f, 0f), Quaternion.identity);
 			}
 		}
 	}
@@ -74,12 +74,12 @@ public class Huangjinyedizhuan : Dizhuan
 					needsuntime = 5f;
 				}
 			}
-			int num = thisplantsuncost / 100;
-			if(num <= 1)
+			int sunnumber = thisplantsuncost / 100;
+			if(sunnumber <= 1)
 			{
-				num = 1;
+				sunnumber = 1;
 			}
-			Createsun(num);
+			Createsun(sunnumber);
 		}
 	}
 }

@@ -41,7 +41,7 @@ private bool hassetspeed1=false;
 private bool hassetspeed2=false;
 public int zombieNumbersInScene;//临时变量
 
-private 全局代码 whoescp;
+private 全局代码 wholescp;
 public GameObject yidabo;//抗灭一大波预告（第一次）的GameObject
 public GameObject zuihouyibo;//第二次一大波预告
 public GameObject Win;
@@ -86,7 +86,7 @@ public GameObject[] SpecialZombieKind;
 
 private void Start()
 {
-	whoescp=GameObject.Find("全局代码").GetComponent<全局代码>();
+	wholescp=GameObject.Find("全局代码").GetComponent<全局代码>();
 	canCheckno=true;
 	newProgressanim=NewProgressobj.GetComponent<Animator>();
 	newProgressscp=NewProgressobj.GetComponent<NewProcess>();
@@ -109,7 +109,7 @@ private void Start()
 private void Update()
 {
 	zombieNumber=thisscenepool.ZombieNumbersInScene;
-   	if(whoescp.gamestart&&lastWaveTime<=0)
+   	if(wholescp.gamestart&&lastWaveTime<=0)
 	{
 	    lastWaveTime=Time.time;//开始游戏后记录当前时间
     }
@@ -457,7 +457,7 @@ public void ComeDeterminedZombieonce(int[] row,GameObject[] dtmdZB)
         {
         if(row[t0]==10)//如果行列阵里面有10的话，就新生成个随机行号
         {
-            row[t0]=Random.Range((int)0,lines.Length);
+            row[t0]=Random.Range(0,lines.Length);
         }
         if(dtmdZB[t0]!=null)
         {

@@ -189,7 +189,7 @@ public class 全局代码 : MonoBehaviour
 
     public bool choosetime = true; //选卡阶段
 
-    // 方法二，通过循环遍历数组找不为True的元素
+    // 通过循环遍历数组找不为True的元素
     private int FindMinFalseIndex()
     {
         int minFalseIndex = -1;
