@@ -30,15 +30,15 @@ public class Dandagu : AllPlants
 	protected override void Update()
 	{
 		base.Update();
-		Collider2D[] array = Physics2D.OverlapCircleAll(new Vector2(transform.position.x + 1.29f, transform.position.y), radious);
+		Collider2D[] colls = Physics2D.OverlapCircleAll(new Vector2(transform.position.x + 1.29f, transform.position.y), radious);
 		thereisAfraid = false;
 		afraidMushroom = null;
-		foreach (Collider2D collider2D in array)
+		foreach (Collider2D coll in colls)
 		{
 			afraidnum = 0;
-			if (collider2D.CompareTag("AfraidMushroom"))
+			if (coll.CompareTag("AfraidMushroom"))
 			{
-				afraidMushroom = collider2D.GetComponent<danxiaogu>();
+				afraidMushroom = coll.GetComponent<danxiaogu>();
 				afraidnum++;
 				if (afraidMushroom != null)
 				{
@@ -58,11 +58,11 @@ public class Dandagu : AllPlants
 	{
 		if (isone)
 		{
-			Object.Instantiate(onebullet, firepoint.position, Quaternion.identity);
+			Instantiate(onebullet, firepoint.position, Quaternion.identity);
 		}
 		else
 		{
-			Object.Instantiate(bullet, firepoint.position, Quaternion.identity);
+			Instantiate(bullet, firepoint.position, Quaternion.identity);
 		}
 		if (afraidMushroom != null)
 		{

@@ -67,8 +67,8 @@ public class Guanglengta : AllPlants
 		fangdianaudio.Play();
 		if (GLTinPos[0] && GLTinPos[5])
 		{
-			Concatenations[0].SetActive(value: true);
-			Concatenations[9].SetActive(value: true);
+			Concatenations[0].SetActive(true);
+			Concatenations[9].SetActive(true);
 			usedConcatenation[0] = true;
 			usedConcatenation[9] = true;
 			firstLevelUsed[0] = true;
@@ -77,10 +77,10 @@ public class Guanglengta : AllPlants
 		{
 			if (GLTinPos[5])
 			{
-				Concatenations[1].SetActive(value: true);
+				Concatenations[1].SetActive(true);
 				if (!firstLevelUsed[0])
 				{
-					Concatenations[9].SetActive(value: true);
+					Concatenations[9].SetActive(true);
 				}
 				usedConcatenation[1] = true;
 				usedConcatenation[9] = true;
@@ -88,8 +88,8 @@ public class Guanglengta : AllPlants
 			}
 			else if (GLTinPos[6])
 			{
-				Concatenations[2].SetActive(value: true);
-				Concatenations[10].SetActive(value: true);
+				Concatenations[2].SetActive(true);
+				Concatenations[10].SetActive(true);
 				usedConcatenation[2] = true;
 				usedConcatenation[10] = true;
 				firstLevelUsed[1] = true;
@@ -99,10 +99,10 @@ public class Guanglengta : AllPlants
 		{
 			if (GLTinPos[5])
 			{
-				Concatenations[3].SetActive(value: true);
+				Concatenations[3].SetActive(true);
 				if (!firstLevelUsed[0])
 				{
-					Concatenations[9].SetActive(value: true);
+					Concatenations[9].SetActive(true);
 				}
 				firstLevelUsed[0] = true;
 				usedConcatenation[3] = true;
@@ -110,10 +110,10 @@ public class Guanglengta : AllPlants
 			}
 			else if (GLTinPos[6])
 			{
-				Concatenations[4].SetActive(value: true);
+				Concatenations[4].SetActive(true);
 				if (!firstLevelUsed[1])
 				{
-					Concatenations[10].SetActive(value: true);
+					Concatenations[10].SetActive(true);
 				}
 				firstLevelUsed[1] = true;
 				usedConcatenation[4] = true;
@@ -121,8 +121,8 @@ public class Guanglengta : AllPlants
 			}
 			else if (GLTinPos[7])
 			{
-				Concatenations[5].SetActive(value: true);
-				Concatenations[11].SetActive(value: true);
+				Concatenations[5].SetActive(true);
+				Concatenations[11].SetActive(true);
 				firstLevelUsed[2] = true;
 				usedConcatenation[5] = true;
 				usedConcatenation[11] = true;
@@ -132,10 +132,10 @@ public class Guanglengta : AllPlants
 		{
 			if (GLTinPos[6])
 			{
-				Concatenations[6].SetActive(value: true);
+				Concatenations[6].SetActive(true);
 				if (!firstLevelUsed[1])
 				{
-					Concatenations[10].SetActive(value: true);
+					Concatenations[10].SetActive(true);
 				}
 				usedConcatenation[6] = true;
 				usedConcatenation[10] = true;
@@ -143,10 +143,10 @@ public class Guanglengta : AllPlants
 			}
 			else if (GLTinPos[7])
 			{
-				Concatenations[7].SetActive(value: true);
+				Concatenations[7].SetActive(true);
 				if (!firstLevelUsed[2])
 				{
-					Concatenations[11].SetActive(value: true);
+					Concatenations[11].SetActive(true);
 				}
 				usedConcatenation[7] = true;
 				usedConcatenation[11] = true;
@@ -155,10 +155,10 @@ public class Guanglengta : AllPlants
 		}
 		if (GLTinPos[4] && GLTinPos[7])
 		{
-			Concatenations[8].SetActive(value: true);
+			Concatenations[8].SetActive(true);
 			if (!firstLevelUsed[2])
 			{
-				Concatenations[11].SetActive(value: true);
+				Concatenations[11].SetActive(true);
 			}
 			usedConcatenation[8] = true;
 			usedConcatenation[11] = true;
@@ -168,7 +168,7 @@ public class Guanglengta : AllPlants
 		{
 			if (!firstLevelUsed[0])
 			{
-				Concatenations[9].SetActive(value: true);
+				Concatenations[9].SetActive(true);
 			}
 			usedConcatenation[9] = true;
 		}
@@ -176,7 +176,7 @@ public class Guanglengta : AllPlants
 		{
 			if (!firstLevelUsed[1])
 			{
-				Concatenations[10].SetActive(value: true);
+				Concatenations[10].SetActive(true);
 			}
 			usedConcatenation[10] = true;
 		}
@@ -184,7 +184,7 @@ public class Guanglengta : AllPlants
 		{
 			if (!firstLevelUsed[2])
 			{
-				Concatenations[11].SetActive(value: true);
+				Concatenations[11].SetActive(true);
 			}
 			usedConcatenation[11] = true;
 		}
@@ -200,24 +200,24 @@ public class Guanglengta : AllPlants
 				ConcatenationLength++;
 			}
 		}
-		Collider2D[] array = Physics2D.OverlapBoxAll(checkpoint.position, halfsize, 0f, zombies);
-		foreach (Collider2D collider2D in array)
+		Collider2D[] colls = Physics2D.OverlapBoxAll(checkpoint.position, halfsize, 0f, zombies);
+		foreach (Collider2D coll in colls)
 		{
-			for (int j = 0; j < canConnectnum; j++)
+			for (int i = 0; i < canConnectnum; i++)
 			{
-				if (zombiesInAttackArea[j] == null)
+				if (zombiesInAttackArea[i] == null)
 				{
-					zombiesInAttackArea[j] = collider2D.gameObject;
+					zombiesInAttackArea[i] = coll.gameObject;
 					break;
 				}
 			}
 		}
 		zombiesInAreaNum = -1;
-		for (int k = 0; k < canConnectnum; k++)
+		for (int i = 0; i < canConnectnum; i++)
 		{
-			if (zombiesInAttackArea[k] == null)
+			if (zombiesInAttackArea[i] == null)
 			{
-				zombiesInAreaNum = k;
+				zombiesInAreaNum = i;
 				break;
 			}
 		}
@@ -229,12 +229,12 @@ public class Guanglengta : AllPlants
 		{
 			zombiesInAreaNum = ConcatenationLength;
 		}
-		for (int l = 0; l < zombiesInAreaNum; l++)
+		for (int i = 0; i < zombiesInAreaNum; i++)
 		{
-			Guanglengtaleidian[l].SetActive(value: true);
-			if (zombiesInAttackArea[l] != null)
+			Guanglengtaleidian[i].SetActive(true);
+			if (zombiesInAttackArea[i] != null)
 			{
-				GLTLDscp[l].Setposandangle(zombiesInAttackArea[l], isone, zombiesInAreaNum, ConcatenationLength, canConnectnum);
+				GLTLDscp[i].Setposandangle(zombiesInAttackArea[i], isone, zombiesInAreaNum, ConcatenationLength, canConnectnum);
 			}
 		}
 	}
@@ -245,17 +245,17 @@ public class Guanglengta : AllPlants
 		{
 			usedConcatenation[i] = false;
 		}
-		for (int j = 0; j < firstLevelUsed.Length; j++)
+		for (int i = 0; i < firstLevelUsed.Length; i++)
 		{
-			firstLevelUsed[j] = false;
+			firstLevelUsed[i] = false;
 		}
-		for (int k = 0; k < GLTinPos.Length; k++)
+		for (int i = 0; i < GLTinPos.Length; i++)
 		{
-			GLTinPos[k] = false;
+			GLTinPos[i] = false;
 		}
-		for (int l = 0; l < zombiesInAttackArea.Length; l++)
+		for (int i = 0; i < zombiesInAttackArea.Length; i++)
 		{
-			zombiesInAttackArea[l] = null;
+			zombiesInAttackArea[i] = null;
 		}
 	}
 
@@ -263,10 +263,10 @@ public class Guanglengta : AllPlants
 	{
 		for (int i = 0; i < CheckCenters.Length; i++)
 		{
-			Collider2D[] array = Physics2D.OverlapCircleAll(new Vector2(transform.position.x + CheckCenters[i].x * 1.29f, transform.position.y + CheckCenters[i].y * 1.29f), radious);
-			foreach (Collider2D collider2D in array)
+			Collider2D[] colls = Physics2D.OverlapCircleAll(new Vector2(transform.position.x + CheckCenters[i].x * 1.29f, transform.position.y + CheckCenters[i].y * 1.29f), radious);
+			foreach (Collider2D coll in colls)
 			{
-				if (collider2D.gameObject.tag == "Guanglengta" && collider2D != base.gameObject)
+				if (coll.gameObject.tag == "Guanglengta" && coll != gameObject)
 				{
 					GLTinPos[i] = true;
 					break;

@@ -40,7 +40,7 @@ public class Kaixinguo : AllPlants
 		base.Start();
 		if (transform.position.x < 20f)
 		{
-			kxgtrybullet.SetActive(value: true);
+			kxgtrybullet.SetActive(true);
 			trybulletscp = kxgtrybullet.GetComponent<Kaixinguotrybullet>();
 			rect = new Rect(transform.position.x - 0.4f, transform.position.y - 0.3f, 0.8f, 0.8f);
 			Invoke("Fillbullet", 0.2f);
@@ -64,7 +64,7 @@ public class Kaixinguo : AllPlants
 	public void Settryactive()
 	{
 		kxgtrybullet.transform.position = firepoint.position;
-		kxgtrybullet.SetActive(value: true);
+		kxgtrybullet.SetActive(true);
 	}
 
 	public void Shoottruebullet()
@@ -73,20 +73,20 @@ public class Kaixinguo : AllPlants
 		{
 			if (Random.Range(0f, 1f) < oneposs)
 			{
-				thistimebullet = Object.Instantiate(onebullet, firepoint.position, Quaternion.identity);
+				thistimebullet = Instantiate(onebullet, firepoint.position, Quaternion.identity);
 			}
 			else
 			{
-				thistimebullet = Object.Instantiate(commonbullet, firepoint.position, Quaternion.identity);
+				thistimebullet = Instantiate(commonbullet, firepoint.position, Quaternion.identity);
 			}
 		}
 		else if (Random.Range(0f, 1f) < twoposs)
 		{
-			thistimebullet = Object.Instantiate(twobullet, firepoint.position, Quaternion.identity);
+			thistimebullet = Instantiate(twobullet, firepoint.position, Quaternion.identity);
 		}
 		else
 		{
-			thistimebullet = Object.Instantiate(commonbullet, firepoint.position, Quaternion.identity);
+			thistimebullet = Instantiate(commonbullet, firepoint.position, Quaternion.identity);
 		}
 		thistimebulletscp = thistimebullet.GetComponent<Kaixinguobullet>();
 		thistimebulletscp.Setspeed(destination - firepoint.position.x + 0.2f);
@@ -94,7 +94,7 @@ public class Kaixinguo : AllPlants
 
 	public void Shoottrybullet()
 	{
-		kxgtrybullet.SetActive(value: true);
+		kxgtrybullet.SetActive(true);
 		kxgtrybullet.transform.position = firepoint.position;
 		trybulletscp.Beenabled();
 	}
@@ -105,22 +105,22 @@ public class Kaixinguo : AllPlants
 		if (presentgrowtimes > needtogrowtimes)
 		{
 			hasbullet = true;
-			anim.SetBool("hasbullet", value: true);
+			anim.SetBool("hasbullet", true);
 			presentgrowtimes = 0;
 		}
 	}
 
 	public void Finishshoot()
 	{
-		anim.SetBool("hasbullet", value: false);
+		anim.SetBool("hasbullet", false);
 		hasbullet = false;
-		anim.SetBool("attack", value: false);
-		anim.SetBool("finishgrow", value: false);
+		anim.SetBool("attack", false);
+		anim.SetBool("finishgrow", false);
 	}
 
 	public void Finishgrow()
 	{
-		anim.SetBool("finishgrow", value: true);
+		anim.SetBool("finishgrow", true);
 	}
 
 	public void Fillbullet()

@@ -45,15 +45,15 @@ public class Lengdonggu : AllPlants
 
 	public void Shootspecialbullet()
 	{
-		Object.Instantiate(imagebullet, imagepoint.position, Quaternion.identity);
-		Object.Instantiate(commonbullet, transform.position, Quaternion.identity);
+		Instantiate(imagebullet, imagepoint.position, Quaternion.identity);
+		Instantiate(commonbullet, transform.position, Quaternion.identity);
 		if (isone)
 		{
-			Object.Instantiate(onebullet, transform.position, Quaternion.identity);
+			Instantiate(onebullet, transform.position, Quaternion.identity);
 		}
 		else
 		{
-			Object.Instantiate(twobullet, transform.position, Quaternion.identity);
+			Instantiate(twobullet, transform.position, Quaternion.identity);
 		}
 		SoundYinxiao.InstanceYinxiao.DapenguAudio();
 	}

@@ -81,11 +81,11 @@ public class MaoweicaoPool : MonoBehaviour
     }
     private void actionOnGet(GameObject obj)
     {
-        obj.gameObject.SetActive(true);
+        obj.SetActive(true);
     }
     private void actionOnRelease(GameObject obj)
     {
-        obj.gameObject.SetActive(false);
+        obj.SetActive(false);
     }
     private void actionOnDestroy(GameObject obj)
     {
@@ -139,7 +139,7 @@ public class MaoweicaoPool : MonoBehaviour
     private GameObject GetZombieOnRight(Vector2 position)
     {
         Vector2 direction = Vector2.right;
-        RaycastHit2D hit = Physics2D.Raycast(position, direction, raycastDistance, (int)zombieLayerMask);
+        RaycastHit2D hit = Physics2D.Raycast(position, direction, raycastDistance, zombieLayerMask);
         if (hit.collider != null)
         {
             return hit.collider.gameObject;

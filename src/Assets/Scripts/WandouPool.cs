@@ -41,11 +41,11 @@ public class WandouPool : MonoBehaviour
     }
     private void actionOnGet(GameObject obj)
     {
-        obj.gameObject.SetActive(true);
+        obj.SetActive(true);
     }
     private void actionOnRelease(GameObject obj)
     {
-        obj.gameObject.SetActive(false);
+        obj.SetActive(false);
     }
     private void actionOnDestroy(GameObject obj)
     {

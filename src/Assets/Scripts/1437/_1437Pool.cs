@@ -60,11 +60,11 @@ public class _1437Pool : MonoBehaviour
     }
     void actionOnGet(GameObject obj)
     {
-        obj.gameObject.SetActive(true);
+        obj.SetActive(true);
     }
     void actionOnRelease(GameObject obj)
     {
-        obj.gameObject.SetActive(false);
+        obj.SetActive(false);
     }
     void actionOnDestroy(GameObject obj)
     {

@@ -23,7 +23,7 @@ public class tryBullet : MonoBehaviour
     protected void OnTriggerEnter2D(Collider2D other)
     {
         // 检查碰撞的对象是否在指定的层中
-        if (other.gameObject.gameObject.layer == LayerMask.NameToLayer("zombies"))
+        if (other.gameObject.layer == LayerMask.NameToLayer("zombies"))
         {
             hitzombie = true;
         }
