@@ -22,7 +22,7 @@ public class PGPJPtry : MonoBehaviour
     }
     protected void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.gameObject.gameObject.layer == LayerMask.NameToLayer("zombies"))
+        if (other.gameObject.layer == LayerMask.NameToLayer("zombies"))
         {
             hitzombie = true;
             trybulletspeed = 0;

@@ -32,77 +32,77 @@ public class DanxiaoguzhimengPool : MonoBehaviour
     #region 子弹池子弹生成
     GameObject createFunc_wandou()
     {
-        GameObject x = Instantiate(wandoubullet, transform);
-        DanxiaoguzhimengBullet tmp= x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = WandoubulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return  x;
+        GameObject obj = Instantiate(wandoubullet, transform);
+        DanxiaoguzhimengBullet bullet= obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = WandoubulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     GameObject createFunc_1437()
     {
-        GameObject x = Instantiate(_1437_5, transform);
-        DanxiaoguzhimengBullet tmp = x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = _1437bulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return x;
+        GameObject obj = Instantiate(_1437_5, transform);
+        DanxiaoguzhimengBullet bullet = obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = _1437bulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     GameObject createFunc_juanxincai()
     {
-        GameObject x = Instantiate(juanxincaibullet, transform);
-        DanxiaoguzhimengBullet tmp = x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = JuanxincaibulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return x;
+        GameObject obj = Instantiate(juanxincaibullet, transform);
+        DanxiaoguzhimengBullet bullet = obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = JuanxincaibulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     GameObject createFunc_pingguopaijipao()
     {
-        GameObject x = Instantiate(pingguopaijipaobullet, transform);
-        DanxiaoguzhimengBullet tmp = x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = PingguopaijipaobulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return x;
+        GameObject obj = Instantiate(pingguopaijipaobullet, transform);
+        DanxiaoguzhimengBullet bullet = obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = PingguopaijipaobulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     GameObject createFunc_xiaoyangguang()
     {
-        GameObject x = Instantiate(xiaoyangguangbullet, transform);
-        DanxiaoguzhimengBullet tmp = x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = XiaoyangguangbulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return x;
+        GameObject obj = Instantiate(xiaoyangguangbullet, transform);
+        DanxiaoguzhimengBullet bullet = obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = XiaoyangguangbulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     GameObject createFunc_huasheng()
     {
-        GameObject x = Instantiate(huashengbullet, transform);
-        DanxiaoguzhimengBullet tmp = x.GetComponent<DanxiaoguzhimengBullet>();
-        tmp.pool = HuashengbulletPool;
-        tmp.upmaxy = upmaxy;
-        tmp.downmaxy = downmaxy;
-        tmp.rightmaxx = rightmaxx;
-        tmp.leftmaxx = leftmaxx;
-        return x;
+        GameObject obj = Instantiate(huashengbullet, transform);
+        DanxiaoguzhimengBullet bullet = obj.GetComponent<DanxiaoguzhimengBullet>();
+        bullet.pool = HuashengbulletPool;
+        bullet.upmaxy = upmaxy;
+        bullet.downmaxy = downmaxy;
+        bullet.rightmaxx = rightmaxx;
+        bullet.leftmaxx = leftmaxx;
+        return obj;
     }
     void actionOnGet(GameObject obj)
     {
-        obj.gameObject.SetActive(true);
+        obj.SetActive(true);
     }
     void actionOnRelease(GameObject obj)
     {
-        obj.gameObject.SetActive(false);
+        obj.SetActive(false);
     }
     void actionOnDestroy(GameObject obj)
     {
@@ -117,10 +117,10 @@ public class DanxiaoguzhimengPool : MonoBehaviour
         GameObject Obj = WandoubulletPool.Get();
         Obj.transform.position = position;
         Rigidbody2D rb = Obj.GetComponent<Rigidbody2D>();
-        DXGZM_wandoubullet tmp = Obj.GetComponent<DXGZM_wandoubullet>();
-        tmp.itself = itself;
-        tmp.isfreeze = freeze;
-        tmp.isfront = front;
+        DXGZM_wandoubullet bullet = Obj.GetComponent<DXGZM_wandoubullet>();
+        bullet.itself = itself;
+        bullet.isfreeze = freeze;
+        bullet.isfront = front;
         if (front)
         {
             rb.velocity = new Vector2(7, 0);

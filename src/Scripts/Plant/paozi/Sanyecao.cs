@@ -29,17 +29,11 @@ public class Sanyecao : AllPlants
     {
         if (istwo)
         {
-            float a = 0;
-            float b = 0;
-            float c = 0;
-            GameObject wind = Instantiate(Wind2, new Vector3(a, b, c), Quaternion.identity);
+            Instantiate(Wind2, Vector3.zero, Quaternion.identity);
         }
         else
         {
-            float a = 0;
-            float b = 0;
-            float c = 0;
-            GameObject wind = Instantiate(this.Wind, new Vector3(a, b, c), Quaternion.identity);
+            Instantiate(this.Wind, Vector3.zero, Quaternion.identity);
         }
     }
 

@@ -119,23 +119,23 @@ public class PotatoMine : AllPlants
         if (!hasplantforward)//前面没有别的植物
         {
             
-            Instantiate(itself,new Vector3(base.transform.position.x, base.transform.position.y + 0.3f, 0),Quaternion.identity);
-            transform.position =new Vector3( base.transform.position.x + 1.29f ,base.transform.position.y ,0);
+            Instantiate(itself,new Vector3(transform.position.x, transform.position.y + 0.3f, 0),Quaternion.identity);
+            transform.position =new Vector3( transform.position.x + 1.29f ,transform.position.y ,0);
             hasplantforward = true;
         }
     }
 
     public void Checkfront()
     {
-        if(base.transform.position.x < 3.8)
+        if(transform.position.x < 3.8)
         {
-            Collider2D[] get = Physics2D.OverlapBoxAll(new Vector2(base.transform.position.x + 1.29f, base.transform.position.y - 0.05f), new Vector2(1.28f, 1.28f), 0f, plantslayer);
-            int num = 0;
-            foreach (Collider2D one in get)
+            Collider2D[] frontplants = Physics2D.OverlapBoxAll(new Vector2(transform.position.x + 1.29f, transform.position.y - 0.05f), new Vector2(1.28f, 1.28f), 0f, plantslayer);
+            int frontnumber = 0;
+            foreach (Collider2D one in frontplants)
             {
-                num++;
+                frontnumber++;
             }
-            if (num > 0)
+            if (frontnumber > 0)
             {
                 hasplantforward = true;
             }
