@@ -29,10 +29,10 @@ public class 大嘴花 : trueBullet
         base.OnTriggerEnter2D(other);
         if (other.gameObject.layer == LayerMask.NameToLayer("zombies"))
         {
-            AllZombies da = other.GetComponent<AllZombies>();
+            AllZombies zom = other.GetComponent<AllZombies>();
             if (other.gameObject.tag == "small" || other.gameObject.tag == "middle" || other.gameObject.tag == "car")
             {
-                da.Disappear();
+                zom.Disappear();
             }
         }
         

@@ -43,10 +43,10 @@ public class BaiguaBullet : trueBullet
         base.OnTriggerEnter2D(other);
         if (cantuoluo && other.gameObject.layer == LayerMask.NameToLayer("zombies"))
         {
-            AllZombies a = other.GetComponent<AllZombies>();
-            if (a.HPzom > a.maxHP)
+            AllZombies zom = other.GetComponent<AllZombies>();
+            if (zom.HPzom > zom.maxHP)
             {
-                a.HPzom = a.maxHP -20;
+                zom.HPzom = zom.maxHP -20;
             }
         }
     }
