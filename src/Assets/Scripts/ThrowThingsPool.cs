@@ -36,11 +36,11 @@ public class ThrowThingsPool : MonoBehaviour
     }
     private void actionOnGet(GameObject obj)
     {
-        obj.gameObject.SetActive(true);
+        obj.SetActive(true);
     }
     private void actionOnRelease(GameObject obj)
     {
-        obj.gameObject.SetActive(false);
+        obj.SetActive(false);
     }
     private void actionOnDestroy(GameObject obj)
     {

@@ -31,7 +31,6 @@ public class Jinglingqiu:MonoBehaviour
         {
             thiszombie = Instantiate(zhaohuanwu[0], zhaohuanpoint.position, Quaternion.identity);
         }
-        AllZombies ss = thiszombie.GetComponent<AllZombies>();
     }
     public void Disappear()
     {
