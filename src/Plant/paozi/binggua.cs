@@ -74,8 +74,8 @@ public class binggua : AllPlants
 
     public void shoottrybullet()
     {
-        Vector2 go = trybulletfirepoint.position;
-        tryBullet bullet = Instantiate(tryBulletPrefab, go, Quaternion.identity).GetComponent<tryBullet>();
+        Vector2 trybulletpos = trybulletfirepoint.position;
+        tryBullet bullet = Instantiate(tryBulletPrefab, trybulletpos, Quaternion.identity).GetComponent<tryBullet>();
         tryBullets.Add(bullet); // 将子弹添加到列表中
     }
     //生产真子弹的函数
